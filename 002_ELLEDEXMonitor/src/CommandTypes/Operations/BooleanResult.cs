@@ -1,0 +1,10 @@
+namespace ELLEDEX.Monitor.CommandTypes.Operations
+{
+    /// <summary>
+    /// Result holds meaning only when IsError is false.
+    /// </summary>
+    public class BooleanResult : OperationResult
+    {
+        public bool Result;
+    }
+}

@@ -1,0 +1,30 @@
+namespace ELLEDEX.Monitor.Addons.Kaspersky.Interop
+{
+    using System;
+
+    public class ManagedValue : IDisposable
+    {
+        /// <summary>
+        /// The native value is released only when isUserCall is true. With false, nothing native is
+        /// touched.
+        /// </summary>
+        protected virtual void Dispose(bool isUserCall)
+        {
+            if (isUserCall)
+            {
+                unsafe
+                {
+                    KLPAR.Value_Release(m_unmanagedValue);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        internal unsafe KLPAR.Value* m_unmanagedValue;
+    }
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Threading;
+
+using ELLEDEX.Monitor.Types.RebootPrompt;
+
+/// <summary>
+/// Class used for integration communication and notification mechanism
+/// </summary>
+internal sealed class EventHub
+{
+    #region Private Members
+    /// <summary>
+    /// These fields are static, so every handler list is shared by the whole process. A null field
+    /// means no handler is attached.
+    /// </summary>
+    private static ConfirmHandler _ResolveConflictHandler;
+    private static QueryHandler _ReportRemoteDesktopEventHandler;
+    private static StateHandler _onPromptVisibilityChanged;
+    private static ActionHandler _onRebootPromptSelectedActionMessage;
+    #endregion
+
+    #region Constructors
+    /// <summary>
+    /// Default Constructor
+    /// </summary>
+    public EventHub()
+    {
+    }
+    #endregion
+
+    #region Public Members
+    /// <summary>
+    /// Delegates are immutable, so Combine builds a new list. CompareExchange stores it only if the
+    /// field is unchanged since it was read and retries otherwise, so concurrent adds are not lost.
+    /// </summary>
+    public static void AddConfirmHandler(ConfirmHandler handler)
+    {
+        ConfirmHandler comparand;
+        ConfirmHandler val = _ResolveConflictHandler;
+        do
+        {
+            comparand = val;
+            ConfirmHandler value = (ConfirmHandler)Delegate.Combine(comparand, handler);
+            val = Interlocked.CompareExchange(ref _ResolveConflictHandler, value, comparand);
+        }
+        while (val != comparand);
+    }
+
+    /// <summary>
+    /// Same retry loop as the add. Remove drops the last matching entry, and removing a handler
+    /// that is not attached leaves the list unchanged. Removing the only handler sets the field to
+    /// null.
+    /// </summary>
+    public static void RemoveConfirmHandler(ConfirmHandler handler)
+    {
+        ConfirmHandler comparand;
+        ConfirmHandler val = _ResolveConflictHandler;
+        do
+        {
+            comparand = val;
+            ConfirmHandler value = (ConfirmHandler)Delegate.Remove(comparand, handler);
+            val = Interlocked.CompareExchange(ref _ResolveConflictHandler, value, comparand);
+        }
+        while (val != comparand);
+    }
+
+    public static bool Confirm(string sFileName, int iledId)
+    {
+        // Returns false when no handler is attached. With several handlers, only the last one's
+        // result counts.
+        return _ResolveConflictHandler != null && _ResolveConflictHandler(sFileName, iledId);
+    }
+
+    public static void AddQueryHandler(QueryHandler handler)
+    {
+        QueryHandler comparand;
+        QueryHandler val = _ReportRemoteDesktopEventHandler;
+        do
+        {
+            comparand = val;
+            QueryHandler value = (QueryHandler)Delegate.Combine(comparand, handler);
+            val = Interlocked.CompareExchange(ref _ReportRemoteDesktopEventHandler, value, comparand);
+        }
+        while (val != comparand);
+
+    }
+
+    public static void RemoveQueryHandler(QueryHandler handler)
+    {
+        QueryHandler comparand;
+        QueryHandler val = _ReportRemoteDesktopEventHandler;
+        do
+        {
+            comparand = val;
+            QueryHandler value = (QueryHandler)Delegate.Remove(comparand, handler);
+            val = Interlocked.CompareExchange(ref _ReportRemoteDesktopEventHandler, value, comparand);
+        }
+        while (val != comparand);
+    }
+
+    public static bool Query(string message)
+    {
+        // As with Confirm, this returns false with no handler and otherwise the last handler's
+        // result.
+        return _ReportRemoteDesktopEventHandler != null && _ReportRemoteDesktopEventHandler(message);
+    }
+
+    public static void AddStateHandler(StateHandler handler) {
+        StateHandler comparand;
+        StateHandler val = _onPromptVisibilityChanged;
+        do {
+            comparand = val;
+            StateHandler value = (StateHandler)Delegate.Combine(comparand, handler);
+            val = Interlocked.CompareExchange(ref _onPromptVisibilityChanged, value, comparand);
+        }
+        while (val != comparand);
+    }
+    public static void RemoveStateHandler(StateHandler handler) {
+        StateHandler comparand;
+        StateHandler val = _onPromptVisibilityChanged;
+        do {
+            comparand = val;
+            StateHandler value = (StateHandler)Delegate.Remove(comparand, handler);
+            val = Interlocked.CompareExchange(ref _onPromptVisibilityChanged, value, comparand);
+        }
+        while (val != comparand);
+    }
+
+    public static void RaiseState(bool isVisible) {
+        // The null-conditional reads the field once, so a concurrent removal cannot lead to a call
+        // on null.
+        _onPromptVisibilityChanged?.Invoke(isVisible);
+    }
+
+    public static void AddActionHandler( ActionHandler handler) {
+        ActionHandler comparand;
+        ActionHandler val = _onRebootPromptSelectedActionMessage;
+        do {
+            comparand = val;
+            ActionHandler value = (ActionHandler)Delegate.Combine(comparand, handler);
+            val = Interlocked.CompareExchange(ref _onRebootPromptSelectedActionMessage, value, comparand);
+        }
+        while (val != comparand);
+    }
+    public static void RemoveActionHandler( ActionHandler handler) {
+        ActionHandler comparand;
+        ActionHandler val = _onRebootPromptSelectedActionMessage;
+        do {
+            comparand = val;
+            ActionHandler value = (ActionHandler)Delegate.Remove(comparand, handler);
+            val = Interlocked.CompareExchange(ref _onRebootPromptSelectedActionMessage, value, comparand);
+        }
+        while (val != comparand);
+    }
+
+    public static void RaiseAction( RebootPromptSelectedAction action ) {
+        // Handlers run synchronously on the caller's thread. For the prompt form that is the UI
+        // thread, before the form closes.
+        _onRebootPromptSelectedActionMessage?.Invoke(action);
+    }
+    #endregion
+
+    #region Delegates
+
+    public delegate bool ConfirmHandler(string path, int fileid);
+    public delegate bool QueryHandler(string r);
+    public delegate void StateHandler(bool areVisible);
+    public delegate void ActionHandler(RebootPromptSelectedAction promptResult);
+    #endregion
+}
