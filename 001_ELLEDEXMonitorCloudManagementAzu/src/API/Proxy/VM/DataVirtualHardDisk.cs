@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace ELLEDEX.Monitor.CloudManagement.Azure.API.Proxy.VM
+{
+    /// <summary>
+    /// Order follows the service's element sequence; elements not named here are skipped on read.
+    /// </summary>
+    [DataContract(Name = "DataVirtualHardDisk", Namespace = "http://schemas.microsoft.com/windowsazure")]
+    class DataVirtualHardDisk
+    {
+        [DataMember(Name = "HostCaching", Order = 0)]
+        public OSVirtualHardDiskCacheType HostCaching { get; set; }
+
+        [DataMember(Name = "DiskLabel", Order = 1)]
+        public string Label { get; set; }
+
+        [DataMember(Name = "DiskName", Order = 2)]
+        public string Name { get; set; }
+
+        [DataMember(Name = "MediaLink", Order = 3)]
+        public string MediaLink { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ELLEDEX.Monitor.CloudManagement.Azure.Types
+{
+    /// <summary>
+    /// The subscription status.
+    /// </summary>
+    public enum SubscriptionStatus
+    {
+        Active,
+        Disabled,
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using ELLEDEX.Monitor.CloudManagement.Azure;
+using ELLEDEX.Monitor.CloudManagement.Azure.Types;
+using Xunit;
+
+namespace Monitor.Tests
+{
+    public class AzureTests
+    {
+        private const string SubscriptionId = "11111111-2222-3333-4444-555555555555";
+
+        private static AzureManagementStandIn StartStandIn()
+        {
+            var socket = new TcpListener(IPAddress.Loopback, 0);
+            socket.Start();
+            int port = ((IPEndPoint)socket.LocalEndpoint).Port;
+            socket.Stop();
+
+            string prefix = "http://127.0.0.1:" + port + "/";
+            AzureConnection.ManagementAddress = prefix;
+            return new AzureManagementStandIn(prefix, XElement.Load("subscriptions.xml"));
+        }
+
+        [Fact]
+        public void ConnectionListsTheInstancesWithTheirEndpointsAndTheVirtualMachinesDisks()
+        {
+            // The panel tests the connection on its UI thread.
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            using (StartStandIn())
+            {
+                var instances = new AzureConnection(new AzureSettings { Name = "Test", SubscriptionID = SubscriptionId }).ListVirtualMachineInstances().Instances;
+
+                Assert.Equal(new[] { "web-vm", "WorkerRole1_IN_0" }, instances.Select(i => i.Name));
+
+                VirtualMachineInstance vm = instances[0];
+                Assert.Equal("ReadyRole", vm.Status);
+                Assert.Equal(new[] { "SSH 22->22", "HTTP 80->8080" }, vm.Endpoints.Select(e => e.Name + " " + e.PublicPort + "->" + e.LocalPort));
+                Assert.Equal(new[] { "web-vm-os ubuntu-22_04-lts", "web-vm-data " }, vm.Disks.Select(d => d.Name + " " + d.SourceImage));
+                Assert.Same(vm, vm.Disks[0].AttachedTo);
+
+                Assert.Equal("StoppedVM", instances[1].Status);
+                Assert.Empty(instances[1].Disks);
+
+                var error = Assert.Throws<AzureCommunicationException>(() =>
+                    new AzureConnection(new AzureSettings { SubscriptionID = "00000000-0000-0000-0000-000000000000" }).ListVirtualMachineInstances());
+                Assert.StartsWith("ListHostedServices - ", error.Message);
+                Assert.Contains("403", error.Message);
+            }
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+
+        private static X509Certificate2 CreateSelfSignedCertificate(string subjectName)
+        {
+            return (X509Certificate2)typeof(AzureConfiguration).GetMethod("CreateSelfSignedCertificate", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { subjectName });
+        }
+
+        [Fact]
+        public void GeneratedCertificateIsSelfSignedWithItsKeyAndInstalledInTheMachineStore()
+        {
+            X509Certificate2 certificate = CreateSelfSignedCertificate("Monitor test");
+
+            Assert.True(certificate.HasPrivateKey);
+            Assert.Equal("CN=Monitor test", certificate.Subject);
+            Assert.Equal(certificate.Subject, certificate.Issuer);
+            Assert.Equal("sha512RSA", certificate.SignatureAlgorithm.FriendlyName);
+            Assert.Equal("1.3.6.1.5.5.7.3.1", ((X509EnhancedKeyUsageExtension)certificate.Extensions["2.5.29.37"]).EnhancedKeyUsages[0].Value);
+            Assert.NotNull(new X509Certificate2(certificate.Export(X509ContentType.Pfx, "secret"), "secret").PrivateKey);
+
+            var store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+            store.Open(OpenFlags.ReadOnly);
+            Assert.NotEmpty(store.Certificates.Find(X509FindType.FindByThumbprint, certificate.Thumbprint, false));
+            store.Close();
+        }
+
+        [Fact]
+        public void TestConnectionIsEnabledOnlyWithNameSubscriptionIdOfThirtySixAndCertificate()
+        {
+            var panel = new AzureConfiguration();
+            var button = panel.Controls["testConnectionButton"];
+            var certificate = CreateSelfSignedCertificate("Monitor test");
+
+            panel.SetSettings(new AzureSettings { Name = "Test", SubscriptionID = SubscriptionId, ClientCertificate = certificate });
+            Assert.True(button.Enabled);
+
+            panel.SetSettings(new AzureSettings { Name = " ", SubscriptionID = SubscriptionId, ClientCertificate = certificate });
+            Assert.False(button.Enabled);
+
+            panel.SetSettings(new AzureSettings { Name = "Test", SubscriptionID = SubscriptionId.Substring(1), ClientCertificate = certificate });
+            Assert.False(button.Enabled);
+
+            panel.SetSettings(new AzureSettings { Name = "Test", SubscriptionID = SubscriptionId });
+            Assert.False(button.Enabled);
+            Assert.False(panel.ConfigurationChanged);
+
+            panel.Controls["txtName"].Text = "Renamed";
+            Assert.True(panel.ConfigurationChanged);
+            Assert.Equal("Renamed", panel.GetSettings().Name);
+        }
+    }
+}
