@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Security.Cryptography.X509Certificates;
@@ -19,12 +17,7 @@ namespace Monitor.Tests
 
         private static AzureManagementStandIn StartStandIn()
         {
-            var socket = new TcpListener(IPAddress.Loopback, 0);
-            socket.Start();
-            int port = ((IPEndPoint)socket.LocalEndpoint).Port;
-            socket.Stop();
-
-            string prefix = "http://127.0.0.1:" + port + "/";
+            string prefix = "http://127.0.0.1:" + Loopback.FreePort() + "/";
             AzureConnection.ManagementAddress = prefix;
             return new AzureManagementStandIn(prefix, XElement.Load("subscriptions.xml"));
         }
