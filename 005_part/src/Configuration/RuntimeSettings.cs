@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using Microsoft.Win32;
 using ELLEDEX.Monitor.Types;
@@ -216,6 +218,24 @@ namespace ELLEDEX.Monitor.Configuration
             {
                 string address = GetString("ProxyAddress");
                 return string.IsNullOrWhiteSpace(address) ? null : new WebProxy(address);
+            }
+        }
+
+        /// <summary>
+        /// The modules recorded as installed, one "id|version" string each.
+        /// </summary>
+        public static ICollection<InstalledServerModule> InstalledServerModules
+        {
+            get
+            {
+                var entries = (string[])GetValue("InstalledServerModules") ?? new string[0];
+                return entries.Select(entry => entry.Split('|'))
+                    .Select(parts => new InstalledServerModule { Id = int.Parse(parts[0]), Version = parts[1] })
+                    .ToList();
+            }
+            set
+            {
+                SetValue("InstalledServerModules", value.Select(module => module.Id + "|" + module.Version).ToArray(), RegistryValueKind.MultiString);
             }
         }
 
