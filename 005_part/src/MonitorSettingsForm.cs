@@ -598,10 +598,10 @@ public sealed partial class MonitorSettingsForm : Form
 				bool flag6 = text.Contains("[Message] =>");
 				if (flag6)
 				{
-					// Cuts at the first match plus 7 characters, so the text keeps the tail of the
-					// marker ("=>" and what follows) up to the next '>'. Any exception here, such
-					// as no '>' being left, is swallowed and the text gathered so far is shown.
-					text = text.Remove(0, text.IndexOf("[Message] =>") + 7);
+					// Cuts off everything up to the end of the marker, so the text keeps what follows
+					// it up to the next '>'. Any exception here, such as no '>' being left, is
+					// swallowed and the text gathered so far is shown.
+					text = text.Remove(0, text.IndexOf("[Message] =>") + 12);
 					text = text.Remove(text.IndexOf(">"));
 				}
 			}
@@ -689,7 +689,7 @@ public sealed partial class MonitorSettingsForm : Form
 				bool flag6 = text.Contains("[Message] =>");
 				if (flag6)
 				{
-					text = text.Remove(0, text.IndexOf("[Message] =>") + 7);
+					text = text.Remove(0, text.IndexOf("[Message] =>") + 12);
 					text = text.Remove(text.IndexOf(">"));
 				}
 			}
@@ -802,7 +802,7 @@ public sealed partial class MonitorSettingsForm : Form
 				bool flag6 = text.Contains("[Message] =>");
 				if (flag6)
 				{
-					text = text.Remove(0, text.IndexOf("[Message] =>") + 7);
+					text = text.Remove(0, text.IndexOf("[Message] =>") + 12);
 					text = text.Remove(text.IndexOf(">"));
 				}
 			}

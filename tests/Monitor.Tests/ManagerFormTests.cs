@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ELLEDEX.Monitor.Configuration;
+using ELLEDEX.Monitor.Types;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Monitor.Tests
+{
+    public class ManagerFormTests
+    {
+        /// <summary>
+        /// Runs the test on the Manager's settings and puts the machine's settings back afterwards.
+        /// </summary>
+        private static void WithSettings(Action test)
+        {
+            var saved = new Dictionary<string, Tuple<object, RegistryValueKind>>();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Jalnelin"))
+                foreach (string name in key.GetValueNames())
+                    saved[name] = Tuple.Create(key.GetValue(name), key.GetValueKind(name));
+            try
+            {
+                test();
+            }
+            finally
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Jalnelin"))
+                {
+                    foreach (string name in key.GetValueNames())
+                        key.DeleteValue(name);
+                    foreach (var value in saved)
+                        key.SetValue(value.Key, value.Value.Item1, value.Value.Item2);
+                }
+            }
+        }
+
+        private static T Find<T>(Control parent, string text) where T : Control
+        {
+            return parent.Controls.Cast<Control>()
+                .SelectMany(control => control is T && control.Text == text ? new[] { (T)control } : new[] { Find<T>(control, text) })
+                .FirstOrDefault(control => control != null);
+        }
+
+        [Fact]
+        public void LoadThenSaveKeepsEveryValueAndOnlyEditsEnableApply()
+        {
+            WithSettings(() =>
+            {
+                RuntimeSettings.MonitorERA = true;
+                RuntimeSettings.ERAServerName = "era.local";
+                RuntimeSettings.ERAWindowsAuthentication = true;
+                RuntimeSettings.ERADomain = "CORP";
+                RuntimeSettings.ERAUsername = "admin";
+                RuntimeSettings.ERAPassword = "era-secret";
+                RuntimeSettings.ERAPort = 2223;
+                RuntimeSettings.SendNotificationOnERAClientThreat = true;
+                RuntimeSettings.EnableAutotask = true;
+                RuntimeSettings.AutotaskAccountId = "29683";
+                RuntimeSettings.AutotaskAccountName = "Fabrikam";
+                RuntimeSettings.AutotaskQueueId = "5";
+                RuntimeSettings.AutotaskQueueName = "Client Portal";
+                RuntimeSettings.AutotaskUsername = "api@example.test";
+                RuntimeSettings.AutotaskPassword = "at-secret";
+                RuntimeSettings.AutotaskCreateCriticalTickets = true;
+                RuntimeSettings.AutotaskCreateLowTickets = true;
+                RuntimeSettings.MonitorStorageCraft = true;
+                RuntimeSettings.SendNotificationOnStorageCraftFailedBackups = true;
+                RuntimeSettings.SendNotificationOnStorageCraftLicenseExpiration = true;
+                RuntimeSettings.PrioritySendNotificationOnStorageCraftFailedBackups = Priority.Elevated;
+                RuntimeSettings.PrioritySendNotificationOnStorageCraftLicenseExpiration = Priority.Low;
+                RuntimeSettings.StorageCraftLicenseExpirationThreshold = 30;
+                RuntimeSettings.MonitorWSUS = true;
+                RuntimeSettings.WSUSIncludeDownstreamComputers = true;
+                RuntimeSettings.SendNotificationOnWSUSSynchronization = true;
+                RuntimeSettings.PrioritySendNotificationOnWSUSSynchronization = Priority.Normal;
+
+                string[] before;
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Jalnelin"))
+                    before = key.GetValueNames().OrderBy(name => name).Select(name => name + "=" + key.GetValue(name)).ToArray();
+
+                using (var form = new MonitorSettingsForm())
+                {
+                    Button apply = Find<Button>(form, "Apply");
+                    Assert.False(apply.Enabled);
+
+                    CheckBox notification = Find<CheckBox>(form, "Notification 3");
+                    notification.Checked = true;
+                    Assert.True(apply.Enabled);
+
+                    Find<Button>(form, "OK").PerformClick();
+                }
+
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Jalnelin"))
+                    Assert.Equal(before, key.GetValueNames().OrderBy(name => name).Select(name => name + "=" + key.GetValue(name)).ToArray());
+            });
+        }
+
+        [Fact]
+        public void ModuleInformationComesFromTheCustomServerByNumber()
+        {
+            string packages = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(packages, "5_1.4.0.zip"), "");
+            int port = Loopback.FreePort();
+
+            WithSettings(() =>
+            {
+                RuntimeSettings.CustomServerAddress = "http://127.0.0.1:" + port;
+                using (new VendorServerStandIn("http://127.0.0.1:" + port + "/", packages, "2024050101"))
+                using (var form = new MonitorSettingsForm())
+                {
+                    MethodInfo cxp = typeof(MonitorSettingsForm).GetMethod("cxp", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var info = (ServerModuleInfo)cxp.Invoke(form, new object[] { 5 });
+
+                    Assert.Equal("1.4.0", info.Version);
+                    Assert.Equal("http://127.0.0.1:" + port + "/packages/5_1.4.0.zip", info.DownloadUrl);
+                    Assert.Null(cxp.Invoke(form, new object[] { 2 }));
+                }
+            });
+
+            Directory.Delete(packages, true);
+        }
+    }
+}
