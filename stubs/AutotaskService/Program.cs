@@ -9,13 +9,12 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 
-public sealed class AutotaskServiceStandIn : IDisposable
+public sealed class AutotaskServiceStandIn : LoopbackServer
 {
     private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
     private static readonly XNamespace Atws = "http://autotask.net/ATWS/v1_6/";
     private static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
 
-    private readonly HttpListener listener = new HttpListener();
     private readonly string authorization;
     private readonly string[][] accounts;
     private readonly string[][] queues;
@@ -28,9 +27,7 @@ public sealed class AutotaskServiceStandIn : IDisposable
         authorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
         this.accounts = accounts.Split(',').Select(a => a.Split(':')).ToArray();
         this.queues = queues.Split(',').Select(q => q.Split(':')).ToArray();
-        listener.Prefixes.Add(prefix);
-        listener.Start();
-        new Thread(Serve) { IsBackground = true }.Start();
+        Start(prefix);
     }
 
     /// <summary>
@@ -43,45 +40,19 @@ public sealed class AutotaskServiceStandIn : IDisposable
         Thread.Sleep(Timeout.Infinite);
     }
 
-    public void Dispose()
+    protected override byte[] Answer(HttpListenerContext context)
     {
-        listener.Close();
-    }
-
-    private void Serve()
-    {
-        while (listener.IsListening)
+        if (context.Request.Headers["Authorization"] != authorization)
         {
-            HttpListenerContext context;
-            try
-            {
-                context = listener.GetContext();
-            }
-            catch (Exception)
-            {
-                return;
-            }
-
-            string body;
-            if (context.Request.Headers["Authorization"] != authorization)
-            {
-                context.Response.StatusCode = 401;
-                body = "Invalid user name or password.";
-            }
-            else
-            {
-                XElement operation = XElement.Load(context.Request.InputStream).Element(Soap + "Body").Elements().First();
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                body = new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "xsi", Xsi),
-                    new XElement(Soap + "Body", new XElement(Atws + (operation.Name.LocalName + "Response"),
-                        new XElement(Atws + (operation.Name.LocalName + "Result"), Answer(operation))))).ToString();
-            }
-
-            byte[] bytes = Encoding.UTF8.GetBytes(body);
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            context.Response.StatusCode = 401;
+            return Encoding.UTF8.GetBytes("Invalid user name or password.");
         }
+
+        XElement operation = XElement.Load(context.Request.InputStream).Element(Soap + "Body").Elements().First();
+        context.Response.ContentType = "text/xml; charset=utf-8";
+        return Encoding.UTF8.GetBytes(new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "xsi", Xsi),
+            new XElement(Soap + "Body", new XElement(Atws + (operation.Name.LocalName + "Response"),
+                new XElement(Atws + (operation.Name.LocalName + "Result"), Answer(operation))))).ToString());
     }
 
     private object Answer(XElement operation)

@@ -10,12 +10,11 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 
-public sealed class AzureManagementStandIn : IDisposable
+public sealed class AzureManagementStandIn : LoopbackServer
 {
     private static readonly XNamespace Ns = "http://schemas.microsoft.com/windowsazure";
     private static readonly XNamespace I = "http://www.w3.org/2001/XMLSchema-instance";
 
-    private readonly HttpListener listener = new HttpListener();
     private readonly XElement data;
 
     /// <summary>
@@ -24,9 +23,7 @@ public sealed class AzureManagementStandIn : IDisposable
     public AzureManagementStandIn(string prefix, XElement subscriptions)
     {
         data = subscriptions;
-        listener.Prefixes.Add(prefix);
-        listener.Start();
-        new Thread(Serve) { IsBackground = true }.Start();
+        Start(prefix);
     }
 
     public static void Main(string[] args)
@@ -39,44 +36,23 @@ public sealed class AzureManagementStandIn : IDisposable
         Thread.Sleep(Timeout.Infinite);
     }
 
-    public void Dispose()
+    protected override byte[] Answer(HttpListenerContext context)
     {
-        listener.Close();
-    }
-
-    private void Serve()
-    {
-        while (listener.IsListening)
+        int status = 200;
+        XElement body;
+        try
         {
-            HttpListenerContext context;
-            try
-            {
-                context = listener.GetContext();
-            }
-            catch (Exception)
-            {
-                return;
-            }
-
-            int status = 200;
-            XElement body;
-            try
-            {
-                body = Answer(context.Request, ref status);
-            }
-            catch (Exception ex)
-            {
-                status = 500;
-                body = Error("InternalError", ex.Message);
-            }
-
-            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString(SaveOptions.DisableFormatting));
-            context.Response.StatusCode = status;
-            context.Response.ContentType = "application/xml; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            body = Answer(context.Request, ref status);
         }
+        catch (Exception ex)
+        {
+            status = 500;
+            body = Error("InternalError", ex.Message);
+        }
+
+        context.Response.StatusCode = status;
+        context.Response.ContentType = "application/xml; charset=utf-8";
+        return Encoding.UTF8.GetBytes(body.ToString(SaveOptions.DisableFormatting));
     }
 
     private XElement Answer(HttpListenerRequest request, ref int status)

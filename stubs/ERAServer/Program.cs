@@ -7,9 +7,8 @@ using System.Net;
 using System.Text;
 using System.Threading;
 
-public sealed class ERAServerStandIn : IDisposable
+public sealed class ERAServerStandIn : LoopbackServer
 {
-    private readonly HttpListener listener = new HttpListener();
     private readonly string user;
     private readonly string password;
     private readonly string logon;
@@ -23,9 +22,7 @@ public sealed class ERAServerStandIn : IDisposable
         this.logon = logon;
         this.clients = clients;
         this.clientsWithThreats = clientsWithThreats;
-        listener.Prefixes.Add(prefix);
-        listener.Start();
-        new Thread(Serve) { IsBackground = true }.Start();
+        Start(prefix);
     }
 
     /// <summary>
@@ -38,46 +35,25 @@ public sealed class ERAServerStandIn : IDisposable
         Thread.Sleep(Timeout.Infinite);
     }
 
-    public void Dispose()
+    protected override byte[] Answer(HttpListenerContext context)
     {
-        listener.Close();
-    }
-
-    private void Serve()
-    {
-        while (listener.IsListening)
+        string expected = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
+        string body;
+        if (context.Request.Url.AbsolutePath != "/overview")
         {
-            HttpListenerContext context;
-            try
-            {
-                context = listener.GetContext();
-            }
-            catch (Exception)
-            {
-                return;
-            }
-
-            string expected = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
-            string body;
-            if (context.Request.Url.AbsolutePath != "/overview")
-            {
-                context.Response.StatusCode = 404;
-                body = "Unknown request.";
-            }
-            else if (context.Request.Headers["Authorization"] != expected || context.Request.QueryString["logon"] != logon)
-            {
-                context.Response.StatusCode = 401;
-                body = "Login failed: the user name or password is not valid.";
-            }
-            else
-            {
-                body = "<Overview><Clients>" + clients + "</Clients><ClientsWithThreats>" + clientsWithThreats + "</ClientsWithThreats></Overview>";
-            }
-
-            byte[] bytes = Encoding.UTF8.GetBytes(body);
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            context.Response.StatusCode = 404;
+            body = "Unknown request.";
         }
+        else if (context.Request.Headers["Authorization"] != expected || context.Request.QueryString["logon"] != logon)
+        {
+            context.Response.StatusCode = 401;
+            body = "Login failed: the user name or password is not valid.";
+        }
+        else
+        {
+            body = "<Overview><Clients>" + clients + "</Clients><ClientsWithThreats>" + clientsWithThreats + "</ClientsWithThreats></Overview>";
+        }
+
+        return Encoding.UTF8.GetBytes(body);
     }
 }

@@ -9,9 +9,8 @@ using System.Net;
 using System.Text;
 using System.Threading;
 
-public sealed class VendorServerStandIn : IDisposable
+public sealed class VendorServerStandIn : LoopbackServer
 {
-    private readonly HttpListener listener = new HttpListener();
     private readonly string prefix;
     private readonly string packages;
     private readonly string agentVersion;
@@ -21,9 +20,7 @@ public sealed class VendorServerStandIn : IDisposable
         this.prefix = prefix;
         this.packages = packages;
         this.agentVersion = agentVersion;
-        listener.Prefixes.Add(prefix);
-        listener.Start();
-        new Thread(Serve) { IsBackground = true }.Start();
+        Start(prefix);
     }
 
     /// <summary>
@@ -36,56 +33,30 @@ public sealed class VendorServerStandIn : IDisposable
         Thread.Sleep(Timeout.Infinite);
     }
 
-    public void Dispose()
+    protected override byte[] Answer(HttpListenerContext context)
     {
-        listener.Close();
-    }
+        string[] path = context.Request.Url.AbsolutePath.Trim('/').Split('/');
 
-    private void Serve()
-    {
-        while (listener.IsListening)
+        if (path.Length == 2 && path[0] == "modules")
         {
-            HttpListenerContext context;
-            try
-            {
-                context = listener.GetContext();
-            }
-            catch (Exception)
-            {
-                return;
-            }
-
-            string[] path = context.Request.Url.AbsolutePath.Trim('/').Split('/');
-            byte[] body = null;
-
-            if (path.Length == 2 && path[0] == "modules")
-            {
-                var newest = Directory.GetFiles(packages, path[1] + "_*.zip")
-                    .Select(Path.GetFileName)
-                    .OrderByDescending(file => new Version(Path.GetFileNameWithoutExtension(file).Split('_')[1]))
-                    .FirstOrDefault();
-                if (newest != null)
-                    body = Encoding.UTF8.GetBytes("<ServerModuleInfo><Id>" + path[1] + "</Id><Version>" + Path.GetFileNameWithoutExtension(newest).Split('_')[1] +
-                        "</Version><DownloadUrl>" + prefix + "packages/" + newest + "</DownloadUrl></ServerModuleInfo>");
-            }
-            else if (path.Length == 2 && path[0] == "packages" && File.Exists(Path.Combine(packages, Path.GetFileName(path[1]))))
-            {
-                body = File.ReadAllBytes(Path.Combine(packages, Path.GetFileName(path[1])));
-            }
-            else if (path.Length == 2 && path[0] == "agent" && path[1] == "version")
-            {
-                body = Encoding.UTF8.GetBytes(agentVersion);
-            }
-
-            if (body == null)
-            {
-                context.Response.StatusCode = 404;
-                body = Encoding.UTF8.GetBytes("Not found.");
-            }
-
-            context.Response.ContentLength64 = body.Length;
-            context.Response.OutputStream.Write(body, 0, body.Length);
-            context.Response.Close();
+            var newest = Directory.GetFiles(packages, path[1] + "_*.zip")
+                .Select(Path.GetFileName)
+                .OrderByDescending(file => new Version(Path.GetFileNameWithoutExtension(file).Split('_')[1]))
+                .FirstOrDefault();
+            if (newest != null)
+                return Encoding.UTF8.GetBytes("<ServerModuleInfo><Id>" + path[1] + "</Id><Version>" + Path.GetFileNameWithoutExtension(newest).Split('_')[1] +
+                    "</Version><DownloadUrl>" + prefix + "packages/" + newest + "</DownloadUrl></ServerModuleInfo>");
         }
+        else if (path.Length == 2 && path[0] == "packages" && File.Exists(Path.Combine(packages, Path.GetFileName(path[1]))))
+        {
+            return File.ReadAllBytes(Path.Combine(packages, Path.GetFileName(path[1])));
+        }
+        else if (path.Length == 2 && path[0] == "agent" && path[1] == "version")
+        {
+            return Encoding.UTF8.GetBytes(agentVersion);
+        }
+
+        context.Response.StatusCode = 404;
+        return Encoding.UTF8.GetBytes("Not found.");
     }
 }
