@@ -70,8 +70,9 @@ namespace Monitor.Tests
             Assert.NotNull(new X509Certificate2(certificate.Export(X509ContentType.Pfx, "secret"), "secret").PrivateKey);
 
             var store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-            store.Open(OpenFlags.ReadOnly);
+            store.Open(OpenFlags.ReadWrite);
             Assert.NotEmpty(store.Certificates.Find(X509FindType.FindByThumbprint, certificate.Thumbprint, false));
+            store.Remove(certificate);
             store.Close();
         }
 
@@ -98,6 +99,11 @@ namespace Monitor.Tests
             panel.Controls["txtName"].Text = "Renamed";
             Assert.True(panel.ConfigurationChanged);
             Assert.Equal("Renamed", panel.GetSettings().Name);
+
+            var store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+            store.Open(OpenFlags.ReadWrite);
+            store.Remove(certificate);
+            store.Close();
         }
     }
 }
