@@ -62,7 +62,7 @@ public sealed partial class MonitorSettingsForm
     /// The vendor's server: the custom server when one is set (https unless it is given as http://),
     /// else the product's provisioning service.
     /// </summary>
-    private string cxr()
+    private string VendorServerAddress()
     {
         string server = this.cwp();
         if (string.IsNullOrEmpty(server))
@@ -72,7 +72,7 @@ public sealed partial class MonitorSettingsForm
         return (plain ? "http://" : "https://") + server.TrimEnd('/') + "/";
     }
 
-    private WebClient cxs()
+    private WebClient CreateWebClient()
     {
         return new WebClient { Proxy = this.bty.Checked ? WebRequest.GetSystemWebProxy() : this.cwc() };
     }
@@ -84,9 +84,9 @@ public sealed partial class MonitorSettingsForm
     {
         try
         {
-            using (WebClient client = this.cxs())
+            using (WebClient client = this.CreateWebClient())
             {
-                XElement info = XElement.Parse(client.DownloadString(this.cxr() + "modules/" + id));
+                XElement info = XElement.Parse(client.DownloadString(this.VendorServerAddress() + "modules/" + id));
                 return new ServerModuleInfo { Id = (int)info.Element("Id"), Version = (string)info.Element("Version"), DownloadUrl = (string)info.Element("DownloadUrl") };
             }
         }
@@ -105,9 +105,9 @@ public sealed partial class MonitorSettingsForm
         try
         {
             long newest;
-            using (WebClient client = this.cxs())
+            using (WebClient client = this.CreateWebClient())
             {
-                newest = long.Parse(client.DownloadString(this.cxr() + "agent/version").Trim());
+                newest = long.Parse(client.DownloadString(this.VendorServerAddress() + "agent/version").Trim());
             }
 
             if (newest > GlobalBuildConfig.ProductAgentUpdateVersion)
