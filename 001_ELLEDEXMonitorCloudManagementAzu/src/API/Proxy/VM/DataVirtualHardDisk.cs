@@ -8,16 +8,10 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure.API.Proxy.VM
     [DataContract(Name = "DataVirtualHardDisk", Namespace = "http://schemas.microsoft.com/windowsazure")]
     class DataVirtualHardDisk
     {
-        [DataMember(Name = "HostCaching", Order = 0)]
-        public OSVirtualHardDiskCacheType HostCaching { get; set; }
-
-        [DataMember(Name = "DiskLabel", Order = 1)]
+        [DataMember(Name = "DiskLabel", Order = 0)]
         public string Label { get; set; }
 
-        [DataMember(Name = "DiskName", Order = 2)]
+        [DataMember(Name = "DiskName", Order = 1)]
         public string Name { get; set; }
-
-        [DataMember(Name = "MediaLink", Order = 3)]
-        public string MediaLink { get; set; }
     }
 }

@@ -12,19 +12,10 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure.API.Proxy.VM
         [DataMember(Name = "Name", Order = 0)]
         public string Name { get; set; }
 
-        [DataMember(Name = "DeploymentSlot", Order = 1)]
-        public string Slot { get; set; }
-
-        [DataMember(Name = "Status", Order = 2)]
-        public string Status { get; set; }
-
-        [DataMember(Name = "RoleInstanceList", Order = 3)]
+        [DataMember(Name = "RoleInstanceList", Order = 1)]
         public RoleInstanceList RoleInstanceList { get; set; }
 
-        [DataMember(Name = "UpgradeStatus", Order = 4)]
-        public UpgradeStatus UpgradeStatus { get; set; }
-
-        [DataMember(Name = "RoleList", Order = 5)]
+        [DataMember(Name = "RoleList", Order = 2)]
         public RoleList RoleList { get; set; }
     }
 }

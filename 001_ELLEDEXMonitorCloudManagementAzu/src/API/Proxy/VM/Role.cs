@@ -11,8 +11,5 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure.API.Proxy.VM
     {
         [DataMember(Name = "RoleName", Order = 0)]
         public string Name { get; set; }
-
-        [DataMember(Name = "OsVersion", Order = 1)]
-        public string OsVersion { get; set; }
     }
 }
