@@ -81,7 +81,7 @@ namespace Monitor.Tests
         {
             var panel = new AzureConfiguration();
             var button = panel.Controls["testConnectionButton"];
-            var certificate = CreateSelfSignedCertificate("Monitor test");
+            var certificate = CreateSelfSignedCertificate("Monitor panel test");
 
             panel.SetSettings(new AzureSettings { Name = "Test", SubscriptionID = SubscriptionId, ClientCertificate = certificate });
             Assert.True(button.Enabled);
