@@ -12,6 +12,7 @@ using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Generators;
 using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
@@ -54,7 +55,20 @@ namespace CERTENROLLLib
         {
             var generator = new RsaKeyPairGenerator();
             generator.Init(new KeyGenerationParameters(new SecureRandom(), Length));
-            KeyPair = generator.GenerateKeyPair();
+
+            // Mono reads an RSA key back from a PFX only when each of its private values has its
+            // full length, so a key with a shorter value is made again.
+            do
+            {
+                KeyPair = generator.GenerateKeyPair();
+            }
+            while (!HasFullLengthValues((RsaPrivateCrtKeyParameters)KeyPair.Private));
+        }
+
+        private bool HasFullLengthValues(RsaPrivateCrtKeyParameters key)
+        {
+            return key.Exponent.BitLength > Length - 8
+                && new[] { key.P, key.Q, key.DP, key.DQ, key.QInv }.All(value => value.BitLength > Length / 2 - 8);
         }
     }
 
