@@ -38,6 +38,12 @@ namespace Monitor.Tests
             }
         }
 
+        private static Dictionary<string, string> Stored()
+        {
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Jalnelin"))
+                return key.GetValueNames().ToDictionary(name => name, name => key.GetValue(name).ToString());
+        }
+
         private static T Find<T>(Control parent, string text) where T : Control
         {
             return parent.Controls.Cast<Control>()
@@ -66,11 +72,15 @@ namespace Monitor.Tests
                 RuntimeSettings.AutotaskUsername = "api@example.test";
                 RuntimeSettings.AutotaskPassword = "at-secret";
                 RuntimeSettings.AutotaskCreateCriticalTickets = true;
+                RuntimeSettings.AutotaskCreateElevatedTickets = false;
+                RuntimeSettings.AutotaskCreateNormalTickets = false;
                 RuntimeSettings.AutotaskCreateLowTickets = true;
                 RuntimeSettings.MonitorStorageCraft = true;
                 RuntimeSettings.SendNotificationOnStorageCraftFailedBackups = true;
+                RuntimeSettings.SendNotificationOnStorageCraftSuccessfulBackups = false;
                 RuntimeSettings.SendNotificationOnStorageCraftLicenseExpiration = true;
                 RuntimeSettings.PrioritySendNotificationOnStorageCraftFailedBackups = Priority.Elevated;
+                RuntimeSettings.PrioritySendNotificationOnStorageCraftSuccessfulBackups = Priority.Critical;
                 RuntimeSettings.PrioritySendNotificationOnStorageCraftLicenseExpiration = Priority.Low;
                 RuntimeSettings.StorageCraftLicenseExpirationThreshold = 30;
                 RuntimeSettings.MonitorWSUS = true;
@@ -78,12 +88,15 @@ namespace Monitor.Tests
                 RuntimeSettings.SendNotificationOnWSUSSynchronization = true;
                 RuntimeSettings.PrioritySendNotificationOnWSUSSynchronization = Priority.Normal;
 
-                string[] before;
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Jalnelin"))
-                    before = key.GetValueNames().OrderBy(name => name).Select(name => name + "=" + key.GetValue(name)).ToArray();
+                Dictionary<string, string> expected = Stored();
+                expected["ERAServerName"] = "era2.local";
+                expected["AutotaskUsername"] = "tickets@example.test";
+                expected["StorageCraftLicenseExpirationThreshold"] = "14";
+                expected["WSUSIncludeDownstreamComputers"] = "0";
 
                 using (var form = new MonitorSettingsForm())
                 {
+                    form.Show();
                     Button apply = Find<Button>(form, "Apply");
                     Assert.False(apply.Enabled);
 
@@ -91,11 +104,15 @@ namespace Monitor.Tests
                     notification.Checked = true;
                     Assert.True(apply.Enabled);
 
+                    Find<TextBox>(form, "era.local").Text = "era2.local";
+                    Find<TextBox>(form, "api@example.test").Text = "tickets@example.test";
+                    Find<NumericUpDown>(form, "30").Value = 14;
+                    Find<CheckBox>(form, "Include downstream computers").Checked = false;
+
                     Find<Button>(form, "OK").PerformClick();
                 }
 
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Jalnelin"))
-                    Assert.Equal(before, key.GetValueNames().OrderBy(name => name).Select(name => name + "=" + key.GetValue(name)).ToArray());
+                Assert.Equal(expected.OrderBy(value => value.Key), Stored().OrderBy(value => value.Key));
             });
         }
 
