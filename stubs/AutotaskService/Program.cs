@@ -1,8 +1,11 @@
 // Stand-in for the Autotask web service (SOAP, API v1.6), which cannot be reached here. It answers,
 // on a loopback address, the two operations the Manager's Autotask tab makes: query of Account
 // entities and GetFieldInfo of Ticket (the QueueID pick list), from the accounts and queues it is
-// started with. It accepts the one user it is started with; other credentials get 401 and its text.
+// started with. A query's conditions are applied to the accounts; it knows only the one the Manager
+// sends (id greaterthan a number), and names any other in an ATWSError. It accepts the one user it is
+// started with; other credentials get 401 and its text.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -59,15 +62,28 @@ public sealed class AutotaskServiceStandIn : LoopbackServer
     {
         if (operation.Name == Atws + "query")
         {
-            string entity = (string)XElement.Parse((string)operation.Element(Atws + "sXML")).Element("entity");
-            if (entity == "Account")
+            XElement queryXml = XElement.Parse((string)operation.Element(Atws + "sXML"));
+            if ((string)queryXml.Element("entity") == "Account")
+            {
+                IEnumerable<string[]> found = accounts;
+                foreach (XElement condition in queryXml.Elements("query").Elements())
+                {
+                    XElement expression = condition.Element("expression");
+                    long limit;
+                    if (condition.Name != "field" || condition.Nodes().OfType<XText>().FirstOrDefault()?.Value.Trim() != "id" || expression == null
+                        || (string)expression.Attribute("op") != "greaterthan" || !long.TryParse(expression.Value, out limit))
+                        return Error("Unsupported query condition: " + condition.ToString(SaveOptions.DisableFormatting));
+                    found = found.Where(a => long.Parse(a[0]) > limit);
+                }
+
                 return new object[]
                 {
                     new XElement(Atws + "ReturnCode", 1),
-                    new XElement(Atws + "EntityResults", accounts.Select(a =>
+                    new XElement(Atws + "EntityResults", found.Select(a =>
                         new XElement(Atws + "Entity", new XAttribute(Xsi + "type", "Account"),
                             new XElement(Atws + "id", a[0]), new XElement(Atws + "AccountName", a[1])))),
                 };
+            }
         }
         else if (operation.Name == Atws + "GetFieldInfo" && (string)operation.Element(Atws + "psObjectType") == "Ticket")
         {
@@ -78,10 +94,15 @@ public sealed class AutotaskServiceStandIn : LoopbackServer
                     new XElement(Atws + "PickListValue", new XElement(Atws + "Value", q[0]), new XElement(Atws + "Label", q[1])))));
         }
 
+        return Error("Unsupported request: " + operation.Name.LocalName);
+    }
+
+    private static object[] Error(string message)
+    {
         return new object[]
         {
             new XElement(Atws + "ReturnCode", -1),
-            new XElement(Atws + "Errors", new XElement(Atws + "ATWSError", new XElement(Atws + "Message", "Unsupported request: " + operation.Name.LocalName))),
+            new XElement(Atws + "Errors", new XElement(Atws + "ATWSError", new XElement(Atws + "Message", message))),
         };
     }
 }

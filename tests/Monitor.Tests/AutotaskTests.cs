@@ -19,7 +19,7 @@ namespace Monitor.Tests
             AutotaskManager.WebServiceAddress = prefix;
             using (new AutotaskServiceStandIn(prefix, "api@example.test", "secret", "0:Contoso,29683:Fabrikam", "8:Monitoring Alert,5:Client Portal"))
             {
-                Assert.Equal(new[] { "0 Contoso", "29683 Fabrikam" }, Manager("secret", null, null).GetAccounts().Select(a => a.Id + " " + a.Name));
+                Assert.Equal(new[] { "29683 Fabrikam" }, Manager("secret", null, null).GetAccounts().Select(a => a.Id + " " + a.Name));
                 Assert.Equal(new[] { "Monitoring Alert", "Client Portal" }, Manager("secret", null, null).GetQueues().Select(q => q.ToString()));
 
                 Manager("secret", "29683", "5").TestConnection();
