@@ -1,14 +1,18 @@
-// Stand-in for the Azure Service Management REST API, which cannot be reached here. It serves, on a
-// loopback address, the read operations the Azure panel's connection test makes, building each answer
-// from the request and from the subscriptions file it is started with. It checks the x-ms-version
-// header and answers unknown subscriptions and paths with an error status and an Error body.
+// Stand-in for the Azure Service Management REST API, which cannot be reached here. It serves, over
+// HTTPS on a loopback address, the read operations the Azure panel's connection test makes, building
+// each answer from the request and from the subscriptions file it is started with. It checks the
+// x-ms-version header and the client certificate, which must be one of the management certificates
+// (.cer files) in the folder it is given, read at each request; it answers a missing or unknown
+// certificate, unknown subscriptions and paths with an error status and an Error body.
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
+using Mono.Security.Interface;
 
 public sealed class AzureManagementStandIn : LoopbackServer
 {
@@ -16,23 +20,27 @@ public sealed class AzureManagementStandIn : LoopbackServer
     private static readonly XNamespace I = "http://www.w3.org/2001/XMLSchema-instance";
 
     private readonly XElement data;
+    private readonly string certificates;
 
     /// <summary>
-    /// Serves at the prefix (for example http://127.0.0.1:8790/) until disposed.
+    /// Serves at the prefix (for example https://127.0.0.1:8790/) until disposed, to clients whose
+    /// certificate is in the certificates folder.
     /// </summary>
-    public AzureManagementStandIn(string prefix, XElement subscriptions)
+    public AzureManagementStandIn(string prefix, XElement subscriptions, string certificates)
     {
         data = subscriptions;
+        this.certificates = certificates;
         Start(prefix);
     }
 
     public static void Main(string[] args)
     {
-        string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8790/";
+        string prefix = args.Length > 0 ? args[0] : "https://127.0.0.1:8790/";
         string file = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "subscriptions.xml");
+        string certificates = args.Length > 2 ? args[2] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "certificates");
 
-        new AzureManagementStandIn(prefix, XElement.Load(file));
-        Console.WriteLine("Azure Service Management stand-in at " + prefix + " with " + file);
+        new AzureManagementStandIn(prefix, XElement.Load(file), certificates);
+        Console.WriteLine("Azure Service Management stand-in at " + prefix + " with " + file + ", certificates in " + certificates);
         Thread.Sleep(Timeout.Infinite);
     }
 
@@ -42,7 +50,7 @@ public sealed class AzureManagementStandIn : LoopbackServer
         XElement body;
         try
         {
-            body = Answer(context.Request, ref status);
+            body = Answer(context.Request, MonoTlsProviderFactory.GetMonoSslStream(context)?.RemoteCertificate, ref status);
         }
         catch (Exception ex)
         {
@@ -52,10 +60,13 @@ public sealed class AzureManagementStandIn : LoopbackServer
 
         context.Response.StatusCode = status;
         context.Response.ContentType = "application/xml; charset=utf-8";
+        // Mono's client reuses an open connection whatever certificate the next request carries, so
+        // each connection is closed after one answer and every request shows its own certificate.
+        context.Response.KeepAlive = false;
         return Encoding.UTF8.GetBytes(body.ToString(SaveOptions.DisableFormatting));
     }
 
-    private XElement Answer(HttpListenerRequest request, ref int status)
+    private XElement Answer(HttpListenerRequest request, X509Certificate client, ref int status)
     {
         if (string.IsNullOrEmpty(request.Headers["x-ms-version"]))
         {
@@ -65,7 +76,7 @@ public sealed class AzureManagementStandIn : LoopbackServer
 
         string[] path = request.Url.AbsolutePath.Trim('/').Split('/').Select(Uri.UnescapeDataString).ToArray();
         XElement subscription = data.Elements("Subscription").FirstOrDefault(s => (string)s.Attribute("Id") == path[0]);
-        if (subscription == null)
+        if (subscription == null || !Uploaded(client))
         {
             status = 403;
             return Error("ForbiddenError", "The server failed to authenticate the request. Verify that the certificate is valid and is associated with this subscription.");
@@ -110,6 +121,12 @@ public sealed class AzureManagementStandIn : LoopbackServer
 
         status = 404;
         return Error("ResourceNotFound", "The requested resource does not exist: " + request.HttpMethod + " " + request.Url.AbsolutePath);
+    }
+
+    private bool Uploaded(X509Certificate client)
+    {
+        return client != null && Directory.Exists(certificates) && Directory.GetFiles(certificates, "*.cer")
+            .Any(file => new X509Certificate2(file).GetCertHashString() == client.GetCertHashString());
     }
 
     private static XElement HostedService(HttpListenerRequest request, XElement service, bool embedDetail)

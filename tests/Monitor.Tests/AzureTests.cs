@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -15,22 +16,39 @@ namespace Monitor.Tests
     {
         private const string SubscriptionId = "11111111-2222-3333-4444-555555555555";
 
-        private static AzureManagementStandIn StartStandIn()
+        /// <summary>
+        /// Over HTTPS on a fixed port, whose listener certificate stubs/AzureManagement/https.sh makes (.ci/run runs it).
+        /// </summary>
+        private static AzureManagementStandIn StartStandIn(string certificates)
         {
-            string prefix = "http://127.0.0.1:" + Loopback.FreePort() + "/";
+            string prefix = "https://127.0.0.1:8794/";
             AzureConnection.ManagementAddress = prefix;
-            return new AzureManagementStandIn(prefix, XElement.Load("subscriptions.xml"));
+            return new AzureManagementStandIn(prefix, XElement.Load("subscriptions.xml"), certificates);
+        }
+
+        private static void RemoveFromMachineStore(params X509Certificate2[] certificates)
+        {
+            var store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+            store.Open(OpenFlags.ReadWrite);
+            foreach (X509Certificate2 certificate in certificates)
+                store.Remove(certificate);
+            store.Close();
         }
 
         [Fact]
-        public void ConnectionListsTheInstancesWithTheirEndpointsAndTheVirtualMachinesDisks()
+        public void ConnectionWithAnUploadedCertificateListsTheInstancesWithTheirEndpointsAndTheVirtualMachinesDisks()
         {
+            X509Certificate2 uploaded = CreateSelfSignedCertificate("Monitor connection test");
+            X509Certificate2 other = CreateSelfSignedCertificate("Monitor other connection test");
+            string certificates = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllBytes(Path.Combine(certificates, "Azure_Test.cer"), uploaded.Export(X509ContentType.Cert));
+
             // The panel tests the connection on its UI thread.
             var context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            using (StartStandIn())
+            using (StartStandIn(certificates))
             {
-                var instances = new AzureConnection(new AzureSettings { Name = "Test", SubscriptionID = SubscriptionId }).ListVirtualMachineInstances().Instances;
+                var instances = new AzureConnection(new AzureSettings { Name = "Test", SubscriptionID = SubscriptionId, ClientCertificate = uploaded }).ListVirtualMachineInstances().Instances;
 
                 Assert.Equal(new[] { "web-vm", "WorkerRole1_IN_0" }, instances.Select(i => i.Name));
 
@@ -43,12 +61,20 @@ namespace Monitor.Tests
                 Assert.Equal("StoppedVM", instances[1].Status);
                 Assert.Empty(instances[1].Disks);
 
-                var error = Assert.Throws<AzureCommunicationException>(() =>
-                    new AzureConnection(new AzureSettings { SubscriptionID = "00000000-0000-0000-0000-000000000000" }).ListVirtualMachineInstances());
-                Assert.StartsWith("ListHostedServices - ", error.Message);
-                Assert.Contains("403", error.Message);
+                foreach (var refused in new[]
+                {
+                    new AzureSettings { SubscriptionID = "00000000-0000-0000-0000-000000000000", ClientCertificate = uploaded },
+                    new AzureSettings { SubscriptionID = SubscriptionId, ClientCertificate = other },
+                })
+                {
+                    var error = Assert.Throws<AzureCommunicationException>(() => new AzureConnection(refused).ListVirtualMachineInstances());
+                    Assert.StartsWith("ListHostedServices - ", error.Message);
+                    Assert.Contains("403", error.Message);
+                }
             }
             SynchronizationContext.SetSynchronizationContext(context);
+            RemoveFromMachineStore(uploaded, other);
+            Directory.Delete(certificates, true);
         }
 
         private static X509Certificate2 CreateSelfSignedCertificate(string subjectName)
@@ -72,8 +98,8 @@ namespace Monitor.Tests
             var store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
             store.Open(OpenFlags.ReadWrite);
             Assert.NotEmpty(store.Certificates.Find(X509FindType.FindByThumbprint, certificate.Thumbprint, false));
-            store.Remove(certificate);
             store.Close();
+            RemoveFromMachineStore(certificate);
         }
 
         [Fact]
@@ -100,10 +126,7 @@ namespace Monitor.Tests
             Assert.True(panel.ConfigurationChanged);
             Assert.Equal("Renamed", panel.GetSettings().Name);
 
-            var store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-            store.Open(OpenFlags.ReadWrite);
-            store.Remove(certificate);
-            store.Close();
+            RemoveFromMachineStore(certificate);
         }
     }
 }
