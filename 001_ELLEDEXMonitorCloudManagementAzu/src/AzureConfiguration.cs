@@ -49,9 +49,9 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure
             this.disableEvents = false;
         }
 
-        public AzureConfiguration(AzureSettings settings)
+        public AzureConfiguration(AzureSettings settings) : this()
         {
-            this.settings = settings;
+            this.SetSettings(settings);
         }
 
         private bool _ConfigurationChanged;
@@ -94,13 +94,14 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure
         }
 
         /// <summary>
-        /// Shows the given settings without raising change events. The TextChanged handlers still
-        /// run during the assignments and write into the settings object held at that moment; the
-        /// passed object becomes current only at the reference swap below.
+        /// Shows the given settings without raising change events. The passed object becomes
+        /// current first, so the TextChanged handlers that still run during the assignments write
+        /// into it and not into the previously shown one.
         /// </summary>
         public void SetSettings(AzureSettings settings)
         {
             this.disableEvents = true;
+            this.settings = settings;
             this.txtName.Text = settings.Name;
             this.subscriptionIDTextBox.Text = settings.SubscriptionID;
 
@@ -108,10 +109,9 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure
             if(settings.ClientCertificate != null)
                 this.managementCertificateTextbox.Text = settings.ClientCertificate.Thumbprint;
 
-            this.settings = settings;
             this.disableEvents = false;
-            // Re-evaluated here because the checks made during the assignments above looked at the
-            // previous settings object.
+            // Re-evaluated here because the assignments above raise no check when neither text
+            // changes.
             this.testConnectionButton.Enabled = this.IsValid();
         }
 

@@ -105,12 +105,16 @@ namespace Monitor.Tests
         [Fact]
         public void TestConnectionIsEnabledOnlyWithNameSubscriptionIdOfThirtySixAndCertificate()
         {
-            var panel = new AzureConfiguration();
+            var shown = new AzureSettings { Name = "Shown", SubscriptionID = "shown" };
+            var panel = new AzureConfiguration(shown);
             var button = panel.Controls["testConnectionButton"];
             var certificate = CreateSelfSignedCertificate("Monitor panel test");
+            Assert.Equal("Shown", panel.Controls["txtName"].Text);
 
             panel.SetSettings(new AzureSettings { Name = "Test", SubscriptionID = SubscriptionId, ClientCertificate = certificate });
             Assert.True(button.Enabled);
+            // Switching to other settings leaves the ones shown before as they were.
+            Assert.Equal(new[] { "Shown", "shown" }, new[] { shown.Name, shown.SubscriptionID });
 
             panel.SetSettings(new AzureSettings { Name = " ", SubscriptionID = SubscriptionId, ClientCertificate = certificate });
             Assert.False(button.Enabled);

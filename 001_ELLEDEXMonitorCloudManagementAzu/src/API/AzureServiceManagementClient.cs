@@ -118,7 +118,7 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure.API
 		{
 			try
 			{
-				this.Channel.RestartRole(subscriptionId, serviceName, deploymentName, roleName, new RestartRoleOperation());
+				this.Channel.RestartRole(subscriptionId, serviceName, deploymentName, roleName, operation);
 			}
 			catch (Exception ex)
 			{
