@@ -471,6 +471,9 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                         }
 
                                         XmlReader nestedReader = reader1.ReadSubtree();
+                                        // Moves onto the trace element itself, so only its
+                                        // children are read as hops below.
+                                        nestedReader.Read();
 
                                         while (nestedReader.Read() && nestedReader.NodeType == XmlNodeType.Element)
                                         {
@@ -550,9 +553,10 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
 
         private static string GetWindowsOsGen(string osDescription)
         {
-            // Order matters: the first token contained in the description wins, so "7" would match
-            // before "2007"-like strings and "8" wins over "8.1"; e.g. "Windows 8.1" yields "8".
-            string windowsOsGen = new[] { "5.0", "5.1", "XP", "Vista", "7", "8", "8.1", "10", "2003", "2008", "2012", "2016", "2019" }
+            // Order matters: the first token contained in the description wins, so the server years
+            // come before the single digits that a build number such as 7601 holds, and "8.1" before
+            // "8"; e.g. "Windows Server 2008 R2 Standard 7601" yields "2008".
+            string windowsOsGen = new[] { "2003", "2008", "2012", "2016", "2019", "5.0", "5.1", "XP", "Vista", "8.1", "10", "7", "8" }
                 .FirstOrDefault(osDescription.Contains);
 
             windowsOsGen = string.IsNullOrWhiteSpace(windowsOsGen) ? string.Empty : windowsOsGen;
