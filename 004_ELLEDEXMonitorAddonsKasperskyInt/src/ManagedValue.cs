@@ -5,8 +5,8 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky.Interop
     public class ManagedValue : IDisposable
     {
         /// <summary>
-        /// The native value is released only when isUserCall is true. With false, nothing native is
-        /// touched.
+        /// The native value is released only when isUserCall is true, and once: the pointer is
+        /// cleared then. With false, nothing native is touched.
         /// </summary>
         protected virtual void Dispose(bool isUserCall)
         {
@@ -14,7 +14,11 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky.Interop
             {
                 unsafe
                 {
-                    KLPAR.Value_Release(m_unmanagedValue);
+                    if (m_unmanagedValue != null)
+                    {
+                        KLPAR.Value_Release(m_unmanagedValue);
+                        m_unmanagedValue = null;
+                    }
                 }
             }
         }

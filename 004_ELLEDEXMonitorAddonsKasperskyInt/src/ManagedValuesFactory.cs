@@ -5,8 +5,8 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky.Interop
     public class ManagedValuesFactory : IDisposable
     {
         /// <summary>
-        /// The native factory is destroyed only on an explicit Dispose. With false, nothing native
-        /// is freed.
+        /// The native factory is destroyed only on the first explicit Dispose; the pointer is
+        /// cleared then, so a second Dispose frees nothing. With false, nothing native is freed.
         /// </summary>
         protected virtual void Dispose(bool isUserCall)
         {
@@ -14,7 +14,11 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky.Interop
             {
                 unsafe
                 {
-                    KLPAR.ValuesFactory_Destroy(m_unmanagedFactory);
+                    if (m_unmanagedFactory != null)
+                    {
+                        KLPAR.ValuesFactory_Destroy(m_unmanagedFactory);
+                        m_unmanagedFactory = null;
+                    }
                 }
             }
         }
