@@ -267,10 +267,11 @@ public sealed partial class MonitorSettingsForm : Form
 				if (checked2)
 				{
 					// Remote Control and Remote Desktop are mutually exclusive. Answering No
-					// leaves both boxes as they are and returns before cfv runs.
+					// unticks Remote Desktop again, whose handler then runs cfv.
 					bool flag2 = MessageBox.Show("Remote Control and Remote Desktop both add remote functionality to the server and can't be used at the same time.\r\n\r\nRemote Control will be disabled to enable Remote Desktop. Do you wish to continue?", "Autotask", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 					if (!flag2)
 					{
+						this.bax.Checked = false;
 						return;
 					}
 					this.bal.Checked = false;
@@ -419,6 +420,7 @@ public sealed partial class MonitorSettingsForm : Form
 				{
 					ModuleInstallDialog dialog = new ModuleInstallDialog(moduleType, moduleDownloader, true);
 					dialog.ShowDialog();
+					dialog.Dispose();
 					// Success is decided by checking the installation again after the dialog
 					// closes, not by the dialog result, so a cancelled or failed install returns
 					// false.

@@ -117,6 +117,39 @@ namespace Monitor.Tests
         }
 
         [Fact]
+        public void DecliningRemoteDesktopOverRemoteControlLeavesOnlyRemoteControl()
+        {
+            WithSettings(() =>
+            {
+                using (var form = new MonitorSettingsForm())
+                {
+                    form.Show();
+                    CheckBox remoteDesktop = Find<CheckBox>(form, "Enable Remote Desktop");
+                    CheckBox remoteControl = Find<CheckBox>(form, "Enable Remote Control");
+                    remoteControl.Checked = true;
+
+                    // Answers No to the conflict prompt once it shows.
+                    var timer = new Timer { Interval = 100 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        Form prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Text == "Autotask");
+                        if (prompt != null)
+                        {
+                            timer.Stop();
+                            Find<Button>(prompt, "No").PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    remoteDesktop.Checked = true;
+                    timer.Dispose();
+
+                    Assert.False(remoteDesktop.Checked);
+                    Assert.True(remoteControl.Checked);
+                }
+            });
+        }
+
+        [Fact]
         public void ModuleInformationComesFromTheCustomServerByNumber()
         {
             string packages = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
