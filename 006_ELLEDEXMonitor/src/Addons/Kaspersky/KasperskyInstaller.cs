@@ -730,6 +730,9 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky
 
                         throw new Exception(string.Format("Timeout occurred while executing the {0} process, procedure aborted.", string.IsNullOrWhiteSpace(actionName) ? "CLI" : actionName));
                     }
+
+                    // The process has exited; this waits for the redirected streams to finish too.
+                    process1.WaitForExit();
                 }
                 else
                 {

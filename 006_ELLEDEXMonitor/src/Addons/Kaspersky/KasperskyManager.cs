@@ -269,10 +269,12 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky
 			if (components == null || components.Length < 1)
 				components = Component.Modules.AllProtectionComponents;
 
-			// The status starts as Enabled, so an empty list, an all-null list, or a list where
-			// every lookup throws reports Enabled.
+			// The status starts as Enabled, so an empty or an all-null list reports Enabled. A list
+			// where every lookup throws reports no status: the last error is passed on below.
 			ProtectionStatus protectionStatus = ProtectionStatus.Enabled;
 			bool hasFoundFirstActive = false;
+			bool hasReadState = false;
+			Exception lookupError = null;
 
 			foreach (Component c in components)
 			{
@@ -280,10 +282,12 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky
 					continue;
 
 				// A component whose state cannot be read, including one rejected as unknown by
-				// GetComponentState, is skipped and does not affect the result.
+				// GetComponentState, is skipped and does not affect the result while another
+				// component's state is read.
 				try
 				{
 					ComponentState componentState = GetComponentState(c);
+					hasReadState = true;
 					if (componentState == ComponentState.Running)
 					{
 						hasFoundFirstActive = true;
@@ -295,8 +299,11 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky
 						protectionStatus = hasFoundFirstActive ? ProtectionStatus.Mixed : ProtectionStatus.Disabled;
 					}
 				}
-				catch { /* Ignore */ }
+				catch (Exception e) { lookupError = e; }
 			}
+
+			if (!hasReadState && lookupError != null)
+				throw new Exception("Failed to retrieve the protection components' state.", lookupError);
 
 			// This catches the case where a non-running component came before the first running
 			// one. Without it, stopped then running would wrongly report Disabled.
@@ -410,12 +417,12 @@ namespace ELLEDEX.Monitor.Addons.Kaspersky
 			if (policyBytes == null)
 				throw new Exception("Invalid policy data.");
 
-			if (policyBytes.Length < 0)
+			if (policyBytes.Length < 1)
 				throw new Exception("Got an empty policy to set.");
 
 			Policy policy;
-			// Only null input and parse failures throw from SetPolicy. Every later section catches
-			// and logs its own errors, so a bad section leaves the others applied.
+			// Only null or empty input and parse failures throw from SetPolicy. Every later section
+			// catches and logs its own errors, so a bad section leaves the others applied.
 			try
 			{
 				// The parse exception is kept as the inner exception for diagnosis.

@@ -20,7 +20,7 @@ namespace ELLEDEX.Monitor.Types.Addons.Kaspersky {
 	public static pb::MessageParser<AdvancedSettings> Parser { get { return _parser; } }
 
 	public static pbr::MessageDescriptor Descriptor {
-	  get { return PolicyReflection.Descriptor.MessageTypes[UseKSNToCheckUrlsFieldNumber]; }
+	  get { return PolicyReflection.Descriptor.MessageTypes[31]; }
 	}
 
 	pbr::MessageDescriptor pb::IMessage.Descriptor {
