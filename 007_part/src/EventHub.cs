@@ -67,8 +67,8 @@ internal sealed class EventHub
     public static bool Confirm(string sFileName, int iledId)
     {
         // Returns false when no handler is attached. With several handlers, only the last one's
-        // result counts.
-        return _ResolveConflictHandler != null && _ResolveConflictHandler(sFileName, iledId);
+        // result counts. The field is read once, as in RaiseState.
+        return _ResolveConflictHandler?.Invoke(sFileName, iledId) ?? false;
     }
 
     public static void AddQueryHandler(QueryHandler handler)
@@ -102,7 +102,7 @@ internal sealed class EventHub
     {
         // As with Confirm, this returns false with no handler and otherwise the last handler's
         // result.
-        return _ReportRemoteDesktopEventHandler != null && _ReportRemoteDesktopEventHandler(message);
+        return _ReportRemoteDesktopEventHandler?.Invoke(message) ?? false;
     }
 
     public static void AddStateHandler(StateHandler handler) {

@@ -167,15 +167,16 @@ public sealed partial class RebootPromptForm : Form
         if (rebootTimeLeft.TotalMilliseconds < 0)
             rebootTimeLeft = new TimeSpan(0, 15, 0);
 
-        // The mm:ss format drops hours, so 1:05:30 left shows as "05:30".
-        this.m_lblRestartCountdownLabel.Text = rebootTimeLeft.ToString(@"mm\:ss");
+        this.m_lblRestartCountdownLabel.Text = FormatTimeLeft(rebootTimeLeft);
 
         DateTime todateTime = _rebootTime.Value;
 
         // Without a display start the range is measured from now, so the bar starts full.
         TimeSpan fromDateTime = todateTime - (_dateDisplayStart ?? DateTime.UtcNow);
 
-        m_progressBar.Maximum = Convert.ToInt32(fromDateTime.TotalSeconds);
+        // Never below the time left, which the 15 minutes above or a later display start would
+        // otherwise put out of the bar's range.
+        m_progressBar.Maximum = Math.Max(Convert.ToInt32(fromDateTime.TotalSeconds), Convert.ToInt32(rebootTimeLeft.TotalSeconds));
         this.m_progressBar.Value = Convert.ToInt32(rebootTimeLeft.TotalSeconds);
     }
     /// <summary>
@@ -209,9 +210,17 @@ public sealed partial class RebootPromptForm : Form
         // counted in seconds.
         m_progressBar.PerformStep();
 
-        this.m_lblRestartCountdownLabel.Text = remaining.ToString(@"mm\:ss");
+        this.m_lblRestartCountdownLabel.Text = FormatTimeLeft(remaining);
 
         this.CalcRestartCountDown(remaining);
+    }
+
+    /// <summary>
+    /// mm:ss, with the hours in front once an hour or more is left: 1:05:30 shows as "1:05:30".
+    /// </summary>
+    private static string FormatTimeLeft(TimeSpan timeLeft)
+    {
+        return timeLeft.TotalHours >= 1 ? (int)timeLeft.TotalHours + timeLeft.ToString(@"\:mm\:ss") : timeLeft.ToString(@"mm\:ss");
     }
 
     private void RestartNow()
@@ -349,6 +358,8 @@ public sealed partial class RebootPromptForm : Form
     {
         m_btnSnooze.Enabled = true;
         m_btnSnooze.Visible = true;
+        // Attaches the menu again in case a single option had detached it.
+        m_btnSnooze.Menu = _contextMenu;
     }
 
     private SnoozeMenuItem CheckedItem

@@ -28,6 +28,22 @@ namespace Monitor.Tests
         }
 
         [Fact]
+        public void CountdownShowsTheHoursLeftAndAPastRebootTimeAsFifteenMinutes()
+        {
+            DateTime now = DateTime.UtcNow;
+            foreach (var shown in new[]
+            {
+                Tuple.Create(new RebootPromptSettings { RebootTime = now.AddHours(2).AddSeconds(30) }, "2:00:"),
+                Tuple.Create(new RebootPromptSettings { RebootTime = now.AddMinutes(-1), PromptDisplayStartTime = now.AddMinutes(-5) }, "15:00"),
+            })
+                using (var form = new RebootPromptForm(shown.Item1))
+                {
+                    form.Show();
+                    Assert.StartsWith(shown.Item2, form.Controls.Find("m_lblRestartCountdownLabel", true)[0].Text);
+                }
+        }
+
+        [Fact]
         public void EventHubHandlerListsAddRemoveAndAnswerWithTheLastHandler()
         {
             var seen = new List<string>();
