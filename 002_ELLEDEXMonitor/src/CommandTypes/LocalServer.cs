@@ -115,7 +115,9 @@ namespace ELLEDEX.Monitor.CommandTypes
             {
                 foreach (var userAgent in userAgents.Values)
                 {
-                    if (((UserAgent)userAgent).Name.ToLower() == login.ToLower())
+                    // An agent that has not replied within the timeout is passed over, as in
+                    // GetRegisteredUserAgent.
+                    if (((UserAgent)userAgent).Name.ToLower() == login.ToLower() && (DateTime.Now - ((UserAgent)userAgent).LastReplyDateTime).TotalSeconds < Timeout)
                     {
                         return (UserAgent)userAgent;
                     }
@@ -131,7 +133,7 @@ namespace ELLEDEX.Monitor.CommandTypes
             {
                 foreach (var userAgent in userAgents.Values)
                 {
-                    if (((UserAgent)userAgent).IsConsoleSession)
+                    if (((UserAgent)userAgent).IsConsoleSession && (DateTime.Now - ((UserAgent)userAgent).LastReplyDateTime).TotalSeconds < Timeout)
                     {
                         return (UserAgent)userAgent;
                     }
@@ -172,9 +174,10 @@ namespace ELLEDEX.Monitor.CommandTypes
             
             foreach (string id in ids)
             {
-                UserAgent agent = (UserAgent)userAgents[id];
+                // Null for an agent unregistered or expired since the list was taken.
+                UserAgent agent = GetRegisteredUserAgent(id);
 
-                if (agent.IsActive)
+                if (agent != null && agent.IsActive)
                 {
                     return GetScreenshot(agent.Identifier);
                 }

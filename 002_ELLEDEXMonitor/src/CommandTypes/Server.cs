@@ -71,7 +71,17 @@ namespace ELLEDEX.Monitor.CommandTypes
             serviceBehavior.ConcurrencyMode = ConcurrencyMode.Multiple;
             serviceBehavior.InstanceContextMode = InstanceContextMode.Single;
 
-            serverHost.Open();
+            // A host that cannot open leaves nothing running: the timer and the local server are
+            // released before the error is passed on.
+            try
+            {
+                serverHost.Open();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         private void LocalInstance_OnUserAgentUnregistered(string userAgentIdentifier)
