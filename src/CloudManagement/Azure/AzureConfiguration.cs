@@ -30,7 +30,7 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure
         private LinkLabel manualSSLLabel;
         private Button testConnectionButton;
         private TextBox txtName;
-        private Label label1;
+        private Label nameLabel;
 
         public delegate void ConfigurationChangedHandler();
         public event ConfigurationChangedHandler OnConfigurationChanged;
@@ -395,7 +395,7 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure
             this.manualSSLLabel = new System.Windows.Forms.LinkLabel();
             this.testConnectionButton = new System.Windows.Forms.Button();
             this.txtName = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.nameLabel = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // noteThirdLineLabel
@@ -518,20 +518,20 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure
             this.txtName.TabIndex = 1;
             this.txtName.TextChanged += new System.EventHandler(this.TxtName_TextChanged);
             // 
-            // label1
+            // nameLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(5, 21);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(38, 13);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Name:";
+            this.nameLabel.AutoSize = true;
+            this.nameLabel.Location = new System.Drawing.Point(5, 21);
+            this.nameLabel.Name = "nameLabel";
+            this.nameLabel.Size = new System.Drawing.Size(38, 13);
+            this.nameLabel.TabIndex = 0;
+            this.nameLabel.Text = "Name:";
             // 
             // AzureConfiguration
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.nameLabel);
             this.Controls.Add(this.txtName);
             this.Controls.Add(this.testConnectionButton);
             this.Controls.Add(this.manualSSLLabel);

@@ -30,8 +30,7 @@ namespace ELLEDEX.Monitor.CloudManagement.Azure.API
         /// </summary>
         public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
         {
-            VersionHeaderMessageInspector versionHeaderInspector = new VersionHeaderMessageInspector();
-            clientRuntime.MessageInspectors.Add(versionHeaderInspector);
+            clientRuntime.MessageInspectors.Add(new VersionHeaderMessageInspector());
         }
     }
 }
