@@ -41,7 +41,7 @@ namespace ELLEDEX.Monitor.CommandTypes
 
         private bool trayIconEnabled;
         private bool useCustomTrayIcon = true;
-        private string tryIconHash = string.Empty;
+        private string trayIconHash = string.Empty;
 
         public LocalServer(bool trayIconEnabled, bool useCustomTrayIcon)
         {
@@ -113,13 +113,13 @@ namespace ELLEDEX.Monitor.CommandTypes
         {
             lock (userAgents.SyncRoot)
             {
-                foreach (var userAgent in userAgents.Values)
+                foreach (UserAgent userAgent in userAgents.Values)
                 {
                     // An agent that has not replied within the timeout is passed over, as in
                     // GetRegisteredUserAgent.
-                    if (((UserAgent)userAgent).Name.ToLower() == login.ToLower() && (DateTime.Now - ((UserAgent)userAgent).LastReplyDateTime).TotalSeconds < Timeout)
+                    if (userAgent.Name.ToLower() == login.ToLower() && (DateTime.Now - userAgent.LastReplyDateTime).TotalSeconds < Timeout)
                     {
-                        return (UserAgent)userAgent;
+                        return userAgent;
                     }
                 }
             }
@@ -131,11 +131,11 @@ namespace ELLEDEX.Monitor.CommandTypes
         {
             lock (userAgents.SyncRoot)
             {
-                foreach (var userAgent in userAgents.Values)
+                foreach (UserAgent userAgent in userAgents.Values)
                 {
-                    if (((UserAgent)userAgent).IsConsoleSession && (DateTime.Now - ((UserAgent)userAgent).LastReplyDateTime).TotalSeconds < Timeout)
+                    if (userAgent.IsConsoleSession && (DateTime.Now - userAgent.LastReplyDateTime).TotalSeconds < Timeout)
                     {
-                        return (UserAgent)userAgent;
+                        return userAgent;
                     }
                 }
             }
@@ -427,8 +427,7 @@ namespace ELLEDEX.Monitor.CommandTypes
 
                         if (ua?.Callback != null && ua.SessionId == sessionId)
                         {
-                            var statuses = ua.Callback.CheckForProcessStatuses(conditions);
-                            return statuses;
+                            return ua.Callback.CheckForProcessStatuses(conditions);
                         }
                     }
                     catch (Exception ex)
@@ -507,17 +506,17 @@ namespace ELLEDEX.Monitor.CommandTypes
             TraceLog.Trace("LocalServer", message, false);
         }
 
-        internal void DefaultCustomTrayIcon(bool useCustomTrayIcon, string tryIconHash)
+        internal void DefaultCustomTrayIcon(bool useCustomTrayIcon, string trayIconHash)
         {
             // Ignore if there's no change.
             if (
                 this.useCustomTrayIcon == useCustomTrayIcon &&
-                this.tryIconHash == tryIconHash)
+                this.trayIconHash == trayIconHash)
                 return;
 
             // Save to local variable.
             this.useCustomTrayIcon = useCustomTrayIcon;
-            this.tryIconHash = tryIconHash;
+            this.trayIconHash = trayIconHash;
 
             List<string> ids = GetRegisteredIdentifiers();
 
@@ -658,12 +657,12 @@ namespace ELLEDEX.Monitor.CommandTypes
             return false;
         }
 
-        private UserAgent WaitForUserAgent(Func<UserAgent> getUserAgent, int delayMiliseconds)
+        private UserAgent WaitForUserAgent(Func<UserAgent> getUserAgent, int delayMilliseconds)
         {
             var userAgent = getUserAgent();
 
             var startTime = DateTime.UtcNow;
-            while (userAgent == null && (DateTime.UtcNow - startTime).TotalMilliseconds < delayMiliseconds)
+            while (userAgent == null && (DateTime.UtcNow - startTime).TotalMilliseconds < delayMilliseconds)
             {
                 System.Threading.Thread.Sleep(200);
                 userAgent = getUserAgent();
@@ -765,8 +764,7 @@ namespace ELLEDEX.Monitor.CommandTypes
 
                     if (ua?.Callback != null && ua.SessionId == sessionId)
                     {
-                        var userIdletime = ua.Callback.GetUserIdleTime();
-                        return userIdletime;
+                        return ua.Callback.GetUserIdleTime();
                     }
 
                 }

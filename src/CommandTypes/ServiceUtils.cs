@@ -13,24 +13,24 @@ namespace ELLEDEX.Monitor.CommandTypes
         public const string CLI_NAMEDPIPE = "net.pipe://localhost/JalnelinCLI";
 
         /// <summary>
-        /// The variable is named tcpBinding but holds a named-pipe binding with security mode None.
-        /// Every size limit and reader quota is raised to Int32.MaxValue, so large replies such as
-        /// threat or storage-file lists are not cut off by the WCF defaults.
+        /// A named-pipe binding with security mode None. Every size limit and reader quota is raised
+        /// to Int32.MaxValue, so large replies such as threat or storage-file lists are not cut off
+        /// by the WCF defaults.
         /// </summary>
         public static Binding GetNamedPipeBinding()
         {
-            var tcpBinding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
+            var namedPipeBinding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
 
-            tcpBinding.MaxBufferPoolSize = Int32.MaxValue;
-            tcpBinding.MaxBufferSize = Int32.MaxValue;
-            tcpBinding.MaxReceivedMessageSize = Int32.MaxValue;
-            tcpBinding.OpenTimeout = TimeSpan.FromSeconds(30);
-            tcpBinding.CloseTimeout = TimeSpan.FromSeconds(30);
+            namedPipeBinding.MaxBufferPoolSize = Int32.MaxValue;
+            namedPipeBinding.MaxBufferSize = Int32.MaxValue;
+            namedPipeBinding.MaxReceivedMessageSize = Int32.MaxValue;
+            namedPipeBinding.OpenTimeout = TimeSpan.FromSeconds(30);
+            namedPipeBinding.CloseTimeout = TimeSpan.FromSeconds(30);
             // The one-hour receive and send timeouts let long operations such as installs, scans
             // and uninstalls finish on one call. A shorter value would fault the channel before
             // the reply arrives.
-            tcpBinding.ReceiveTimeout = TimeSpan.FromHours(1);
-            tcpBinding.SendTimeout = TimeSpan.FromHours(1);
+            namedPipeBinding.ReceiveTimeout = TimeSpan.FromHours(1);
+            namedPipeBinding.SendTimeout = TimeSpan.FromHours(1);
 
             // These quotas replace the binding's default reader quotas in one assignment, so every
             // field left unset here falls back to the XmlDictionaryReaderQuotas default.
@@ -42,9 +42,9 @@ namespace ELLEDEX.Monitor.CommandTypes
             quotas.MaxDepth = Int32.MaxValue;
             quotas.MaxNameTableCharCount = Int32.MaxValue;
 
-            tcpBinding.ReaderQuotas = quotas;
+            namedPipeBinding.ReaderQuotas = quotas;
 
-            return tcpBinding;
+            return namedPipeBinding;
         }
 
         public static Binding GetTcpBinding()
