@@ -50,7 +50,7 @@ namespace ELLEDEX.Monitor.Discovery.Adapters
             }
 
             var rangeBuffer  = new StringBuilder();
-            var pprangeBuffer = new StringBuilder();
+            var probeRangeBuffer = new StringBuilder();
             var minCidr = isIpv4 ? 24 : 112;
 
             // Networks wider than the minimum prefix are split into subnets of that prefix; e.g. a
@@ -62,13 +62,13 @@ namespace ELLEDEX.Monitor.Discovery.Adapters
                     rangeBuffer.Append(RANGE_SEPARATOR).Append(' ');
                 }
 
-                if (pprangeBuffer.Length > 0)
+                if (probeRangeBuffer.Length > 0)
                 {
-                    pprangeBuffer.Append(", ");
+                    probeRangeBuffer.Append(", ");
                 }
 
                 rangeBuffer.Append(subnet.FirstUsable);
-                pprangeBuffer.Append(subnet.FirstUsable);
+                probeRangeBuffer.Append(subnet.FirstUsable);
 
                 if (!subnet.FirstUsable.Equals(subnet.LastUsable))
                 {
@@ -95,13 +95,13 @@ namespace ELLEDEX.Monitor.Discovery.Adapters
                         }
                     }
 
-                    pprangeBuffer.Append(RANGE_INDICATOR).Append(subnet.LastUsable);
+                    probeRangeBuffer.Append(RANGE_INDICATOR).Append(subnet.LastUsable);
                 }
             }
 
             IPRangeInNmapFormat = rangeBuffer.ToString();
             IPRangeInNmapCIDRFormat = network.ToString();
-            IPRangeInProbeFormat = pprangeBuffer.ToString();
+            IPRangeInProbeFormat = probeRangeBuffer.ToString();
         }
 
         public string GetNmapFormat(bool cidr)

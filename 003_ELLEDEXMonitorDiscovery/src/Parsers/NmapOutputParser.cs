@@ -43,7 +43,7 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                     // below starts fresh for every host.
                     while (xmlReader.ReadToFollowing("host"))
                     {
-                        XmlReader reader1 = xmlReader.ReadSubtree();
+                        XmlReader hostReader = xmlReader.ReadSubtree();
 
                         Device currentDevice = new Device();
 
@@ -55,34 +55,34 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                         bool osMatchDecoded = false;
                         bool osClassDecoded = false;
 
-                        while (reader1.Read())
+                        while (hostReader.Read())
                         {
-                            switch (reader1.Name)
+                            switch (hostReader.Name)
                             {
                                 case "status":
-                                    if (reader1.HasAttributes)
+                                    if (hostReader.HasAttributes)
                                     {
-                                        currentDevice.Status = reader1.GetAttribute("state");
+                                        currentDevice.Status = hostReader.GetAttribute("state");
                                     }
 
                                     break;
 
                                 case "hostname":
-                                    if (reader1.HasAttributes)
+                                    if (hostReader.HasAttributes)
                                     {
-                                        currentDevice.HostName = reader1.GetAttribute("name");
+                                        currentDevice.HostName = hostReader.GetAttribute("name");
                                     }
 
                                     break;
 
                                 case "address":
-                                    if (reader1.HasAttributes)
+                                    if (hostReader.HasAttributes)
                                     {
                                         // Trim throws on a missing addrtype or addr attribute, and
                                         // that failure aborts the whole file through the outer
                                         // catch.
-                                        var addressType = reader1.GetAttribute("addrtype").Trim();
-                                        var address = reader1.GetAttribute("addr").Trim();
+                                        var addressType = hostReader.GetAttribute("addrtype").Trim();
+                                        var address = hostReader.GetAttribute("addr").Trim();
 
                                         switch (addressType)
                                         {
@@ -94,9 +94,9 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                                 // the upper-cased NetBIOS MAC taken from host
                                                 // scripts.
                                                 currentDevice.MacAddress = address.ToUpper();
-                                                if (reader1.MoveToAttribute("vendor"))
+                                                if (hostReader.MoveToAttribute("vendor"))
                                                 {
-                                                    currentDevice.NicVendor = reader1.GetAttribute("vendor");
+                                                    currentDevice.NicVendor = hostReader.GetAttribute("vendor");
                                                 }
                                                 break;
                                         }
@@ -104,17 +104,17 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                     break;
 
                                 case "osmatch":
-                                    if (!osMatchDecoded && reader1.HasAttributes)
+                                    if (!osMatchDecoded && hostReader.HasAttributes)
                                     {
                                         osMatchDecoded = true;
 
-                                        for (int count = 0; count < reader1.AttributeCount; count++)
+                                        for (int count = 0; count < hostReader.AttributeCount; count++)
                                         {
-                                            reader1.MoveToAttribute(count);
+                                            hostReader.MoveToAttribute(count);
 
-                                            if (reader1.Name == "name")
+                                            if (hostReader.Name == "name")
                                             {
-                                                currentDevice.OsName = reader1.Value;
+                                                currentDevice.OsName = hostReader.Value;
                                             }
                                         }
                                     }
@@ -122,37 +122,37 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                     break;
 
                                 case "osclass":
-                                    if (!osClassDecoded && reader1.HasAttributes)
+                                    if (!osClassDecoded && hostReader.HasAttributes)
                                     {
                                         osClassDecoded = true;
-                                        reader1.MoveToFirstAttribute();
+                                        hostReader.MoveToFirstAttribute();
 
-                                        for (int count = 0; count < reader1.AttributeCount; count++)
+                                        for (int count = 0; count < hostReader.AttributeCount; count++)
                                         {
-                                            reader1.MoveToAttribute(count);
+                                            hostReader.MoveToAttribute(count);
 
-                                            switch (reader1.Name)
+                                            switch (hostReader.Name)
                                             {
                                                 case "type":
-                                                    currentDevice.OsType = reader1.Value;
+                                                    currentDevice.OsType = hostReader.Value;
                                                     break;
 
                                                 case "vendor":
-                                                    currentDevice.OsVendor = reader1.Value;
+                                                    currentDevice.OsVendor = hostReader.Value;
                                                     break;
 
                                                 case "osfamily":
-                                                    currentDevice.OsFamily = reader1.Value;
+                                                    currentDevice.OsFamily = hostReader.Value;
                                                     break;
 
                                                 case "osgen":
-                                                    currentDevice.OsGen = reader1.Value;
+                                                    currentDevice.OsGen = hostReader.Value;
                                                     break;
 
                                                 case "accuracy":
                                                     // A non-numeric accuracy throws here and aborts
                                                     // parsing of the whole file.
-                                                    var accuracy = Convert.ToInt32(reader1.Value);
+                                                    var accuracy = Convert.ToInt32(hostReader.Value);
                                                     // set it like this because of post-fix code to see if we found a Win OS version while parsing
                                                     currentDevice.OsAccuracy = (accuracy == 100 ? 99 : accuracy);
                                                     break;
@@ -165,9 +165,9 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                 case "ports":
                                     // Self-closing or end-tag ports nodes are skipped, since
                                     // reading a subtree only works from an element start.
-                                    if (!reader1.IsEmptyElement && reader1.NodeType == XmlNodeType.Element)
+                                    if (!hostReader.IsEmptyElement && hostReader.NodeType == XmlNodeType.Element)
                                     {
-                                        XmlReader portReader = reader1.ReadSubtree();
+                                        XmlReader portReader = hostReader.ReadSubtree();
 
                                         while (portReader.ReadToFollowing("port"))
                                         {
@@ -178,15 +178,15 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                                 break;
                                             }
 
-                                            XmlReader r = portReader.ReadSubtree();
+                                            XmlReader portElementReader = portReader.ReadSubtree();
                                             DeviceIPService deviceIpService = new DeviceIPService();
 
                                             // The loop ends at the first non-element node, so only
                                             // the port element and its leading child elements are
                                             // read.
-                                            while (r.Read() && r.NodeType == XmlNodeType.Element)
+                                            while (portElementReader.Read() && portElementReader.NodeType == XmlNodeType.Element)
                                             {
-                                                switch (r.Name)
+                                                switch (portElementReader.Name)
                                                 {
                                                     case "port":
                                                     // Errors in port attributes are swallowed so one
@@ -194,20 +194,20 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                                     // aborting the host.
                                                     try
                                                     {
-                                                        if (r.HasAttributes)
+                                                        if (portElementReader.HasAttributes)
                                                         {
-                                                            for (int count = 0; count < r.AttributeCount; count++)
+                                                            for (int count = 0; count < portElementReader.AttributeCount; count++)
                                                             {
-                                                                r.MoveToAttribute(count);
+                                                                portElementReader.MoveToAttribute(count);
 
-                                                                switch (r.Name)
+                                                                switch (portElementReader.Name)
                                                                 {
                                                                     case "protocol":
-                                                                        deviceIpService.Protocol = !string.IsNullOrWhiteSpace(r.Value) ? r.Value : string.Empty;
+                                                                        deviceIpService.Protocol = !string.IsNullOrWhiteSpace(portElementReader.Value) ? portElementReader.Value : string.Empty;
                                                                         break;
                                                                     case "portid":
                                                                         int port;
-                                                                        if (!int.TryParse(r.Value, out port))
+                                                                        if (!int.TryParse(portElementReader.Value, out port))
                                                                         {
                                                                             // An unparseable port id is stored as 0 rather than
                                                                             // failing.
@@ -224,15 +224,15 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                                         break;
 
                                                     case "state":
-                                                    if (r.HasAttributes)
+                                                    if (portElementReader.HasAttributes)
                                                     {
-                                                        for (int count = 0; count < r.AttributeCount; count++)
+                                                        for (int count = 0; count < portElementReader.AttributeCount; count++)
                                                         {
-                                                            r.MoveToAttribute(count);
+                                                            portElementReader.MoveToAttribute(count);
 
-                                                            if (r.Name == "state")
+                                                            if (portElementReader.Name == "state")
                                                             {
-                                                                deviceIpService.State = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                deviceIpService.State = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                             }
                                                         }
                                                     }
@@ -240,77 +240,75 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                                     break;
 
                                                     case "service":
-                                                    if (r.HasAttributes)
+                                                    if (portElementReader.HasAttributes)
                                                     {
-                                                        for (int count = 0; count < r.AttributeCount; count++)
+                                                        for (int count = 0; count < portElementReader.AttributeCount; count++)
                                                         {
-                                                            r.MoveToAttribute(count);
+                                                            portElementReader.MoveToAttribute(count);
 
-                                                            var attributeName = r.Name;
-
-                                                            switch (attributeName)
+                                                            switch (portElementReader.Name)
                                                             {
                                                                 case "name":
-                                                                    deviceIpService.Name = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.Name = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "conf":
                                                                     // Unlike the port attributes, a non-numeric conf
                                                                     // throws outside any local catch and aborts the
                                                                     // whole file.
-                                                                    deviceIpService.Accuracy = string.IsNullOrWhiteSpace(r.Value) ? 0 : int.Parse(r.Value);
+                                                                    deviceIpService.Accuracy = string.IsNullOrWhiteSpace(portElementReader.Value) ? 0 : int.Parse(portElementReader.Value);
                                                                     break;
 
                                                                 case "ostype":
-                                                                    deviceIpService.OsType = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.OsType = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "version":
-                                                                    deviceIpService.Version = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.Version = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "product":
-                                                                    deviceIpService.Detail = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.Detail = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "method":
-                                                                    deviceIpService.DetectionMethod = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.DetectionMethod = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "extrainfo":
-                                                                    deviceIpService.ExtraInfo = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.ExtraInfo = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "tunnel":
-                                                                    deviceIpService.Tunnel = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.Tunnel = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "proto":
-                                                                    deviceIpService.Proto = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.Proto = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "rpcnum":
-                                                                    deviceIpService.RPCNnum = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.RPCNnum = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "lowver":
-                                                                    deviceIpService.Lowver = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.Lowver = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "highver":
-                                                                    deviceIpService.Highver = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.Highver = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "hostname":
-                                                                    deviceIpService.HostName = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.HostName = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "devicetype":
-                                                                    deviceIpService.DeviceType = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.DeviceType = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
 
                                                                 case "servicefp":
-                                                                    deviceIpService.ServiceFp = string.IsNullOrWhiteSpace(r.Value) ? "" : r.Value;
+                                                                    deviceIpService.ServiceFp = string.IsNullOrWhiteSpace(portElementReader.Value) ? "" : portElementReader.Value;
                                                                     break;
                                                             }
                                                         }
@@ -329,17 +327,17 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                     break;
 
                                 case "uptime":
-                                    if (reader1.HasAttributes)
+                                    if (hostReader.HasAttributes)
                                     {
-                                        for (int count = 0; count < reader1.AttributeCount; count++)
+                                        for (int count = 0; count < hostReader.AttributeCount; count++)
                                         {
-                                            reader1.MoveToAttribute(count);
+                                            hostReader.MoveToAttribute(count);
 
-                                            switch (reader1.Name)
+                                            switch (hostReader.Name)
                                             {
                                                 case "seconds":
                                                     int seconds;
-                                                    if (!int.TryParse(reader1.Value, out seconds))
+                                                    if (!int.TryParse(hostReader.Value, out seconds))
                                                     {
                                                         // An unparseable uptime is stored as 0 seconds.
                                                         seconds = 0;
@@ -350,7 +348,7 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                                 case "lastboot":
                                                     try
                                                     {
-                                                        var lastBootString = reader1.Value;
+                                                        var lastBootString = hostReader.Value;
 
                                                         if (!string.IsNullOrWhiteSpace(lastBootString))
                                                         {
@@ -358,7 +356,7 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                                             // Parse failures yield null from the extension, so
                                                             // LastReboot stays unset instead of holding a bad
                                                             // date.
-                                                            currentDevice.LastReboot = convertedDateTime == null ? (System.DateTime?)null : (System.DateTime?)convertedDateTime;
+                                                            currentDevice.LastReboot = convertedDateTime;
                                                         }
                                                     }
                                                     catch (Exception)
@@ -376,11 +374,11 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                 case "hostscript":
                                     // The hostscript subtree is loaded into a DOM so the script
                                     // outputs can be queried with XPath by script id and key.
-                                    if (!reader1.IsEmptyElement && reader1.NodeType == XmlNodeType.Element)
+                                    if (!hostReader.IsEmptyElement && hostReader.NodeType == XmlNodeType.Element)
                                     {
-                                        XmlReader r = reader1.ReadSubtree();
+                                        XmlReader hostScriptReader = hostReader.ReadSubtree();
                                         XmlDocument xmlDocument = new XmlDocument();
-                                        xmlDocument.Load(r);
+                                        xmlDocument.Load(hostScriptReader);
 
                                         // try and get the windows OS
                                         var node = xmlDocument.SelectNodes("/hostscript/script[@id='smb-os-discovery']/elem[@key='os']")[0];
@@ -397,8 +395,7 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                             // element.
                                             if (currentDevice.OsFamily != null && currentDevice.OsFamily.Equals("Windows"))
                                             {
-                                                string windowsOsGen;
-                                                windowsOsGen = GetWindowsOsGen(osDescription);
+                                                string windowsOsGen = GetWindowsOsGen(osDescription);
 
                                                 if (!string.IsNullOrWhiteSpace(windowsOsGen))
                                                 {
@@ -457,20 +454,20 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                     break;
 
                                 case "trace":
-                                    if (!reader1.IsEmptyElement && reader1.NodeType == XmlNodeType.Element)
+                                    if (!hostReader.IsEmptyElement && hostReader.NodeType == XmlNodeType.Element)
                                     {
                                         // Port and protocol come from the trace element and are
                                         // copied onto every hop record.
                                         string tracePort = null;
                                         string tracePortProto = null;
 
-                                        if (reader1.HasAttributes)
+                                        if (hostReader.HasAttributes)
                                         {
-                                            tracePort = reader1.GetAttribute("port");
-                                            tracePortProto = reader1.GetAttribute("proto");
+                                            tracePort = hostReader.GetAttribute("port");
+                                            tracePortProto = hostReader.GetAttribute("proto");
                                         }
 
-                                        XmlReader nestedReader = reader1.ReadSubtree();
+                                        XmlReader nestedReader = hostReader.ReadSubtree();
                                         // Moves onto the trace element itself, so only its
                                         // children are read as hops below.
                                         nestedReader.Read();
@@ -492,9 +489,7 @@ namespace ELLEDEX.Monitor.Discovery.Parsers
                                             {
                                                 nestedReader.MoveToAttribute(count);
 
-                                                var attributeName = nestedReader.Name;
-
-                                                switch (attributeName)
+                                                switch (nestedReader.Name)
                                                 {
                                                     case "ttl":
                                                         deviceTraceRoute.HopTtl = string.IsNullOrWhiteSpace(nestedReader.Value) ? "" : nestedReader.Value;
