@@ -3,22 +3,22 @@ using ELLEDEX.Monitor.Autotask;
 
 /// <summary>
 /// The Autotask connection test as the settings form runs it on a pool thread: a failure is kept in
-/// cky instead of being thrown.
+/// Error instead of being thrown.
 /// </summary>
 internal sealed class AutotaskSyncRun
 {
-    public AutotaskManager ckx;
-    public Exception cky;
+    public AutotaskManager Manager;
+    public Exception Error;
 
-    internal void ckz()
+    internal void Run()
     {
         try
         {
-            this.ckx.TestConnection();
+            this.Manager.TestConnection();
         }
         catch (Exception ex)
         {
-            this.cky = ex;
+            this.Error = ex;
         }
     }
 }

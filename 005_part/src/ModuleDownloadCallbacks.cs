@@ -7,14 +7,14 @@ using ELLEDEX.Monitor.Types;
 /// </summary>
 internal sealed class ModuleDownloadCallbacks
 {
-    public static readonly ModuleDownloadCallbacks clc = new ModuleDownloadCallbacks();
+    public static readonly ModuleDownloadCallbacks Instance = new ModuleDownloadCallbacks();
 
-    internal ICollection<InstalledServerModule> cxq()
+    internal ICollection<InstalledServerModule> GetInstalledServerModules()
     {
         return RuntimeSettings.InstalledServerModules;
     }
 
-    internal void clj(ICollection<InstalledServerModule> modules)
+    internal void SetInstalledServerModules(ICollection<InstalledServerModule> modules)
     {
         RuntimeSettings.InstalledServerModules = modules;
     }

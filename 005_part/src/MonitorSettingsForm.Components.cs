@@ -19,41 +19,41 @@ public sealed partial class MonitorSettingsForm
 	{
 		this.InitializeComponent();
 
-		MonitorSettingsForm.cwz();
+		MonitorSettingsForm.RenameOldShortcuts();
 
-		this.avt = true;
-		this.avg.Visible = true;
-		this.cft();
-		this.cfw();
-		this.cga();
-		this.cgc();
-		this.avg.Visible = false;
-		this.avt = false;
+		this.loadingSettings = true;
+		this.loadingLabel.Visible = true;
+		this.LoadERASettings();
+		this.LoadAutotaskSettings();
+		this.LoadStorageCraftSettings();
+		this.LoadWSUSSettings();
+		this.loadingLabel.Visible = false;
+		this.loadingSettings = false;
 	}
 
 	/// <summary>
 	/// Marks the settings changed, which enables Apply; edits made while loading do not count.
 	/// </summary>
-	private void cbi()
+	private void MarkChanged()
 	{
-		if (!this.avt)
+		if (!this.loadingSettings)
 			this.applyButton.Enabled = true;
 	}
 
-	private void cav(string text)
+	private void ShowStatus(string text)
 	{
 		this.statusLabel.Text = text;
 		this.Cursor = Cursors.WaitCursor;
 		this.statusLabel.Refresh();
 	}
 
-	private void ccy()
+	private void ClearStatus()
 	{
 		this.statusLabel.Text = string.Empty;
 		this.Cursor = Cursors.Default;
 	}
 
-	private WebProxy cwc()
+	private WebProxy GetProxySettings()
 	{
 		return RuntimeSettings.ProxySettings;
 	}
@@ -64,7 +64,7 @@ public sealed partial class MonitorSettingsForm
 	/// </summary>
 	private string VendorServerAddress()
 	{
-		string server = this.cwp();
+		string server = this.GetCustomServerAddress();
 		if (string.IsNullOrEmpty(server))
 			return "https://" + GlobalBuildConfig.ServiceProvisioning + "/";
 
@@ -74,13 +74,13 @@ public sealed partial class MonitorSettingsForm
 
 	private WebClient CreateWebClient()
 	{
-		return new WebClient { Proxy = this.bty.Checked ? WebRequest.GetSystemWebProxy() : this.cwc() };
+		return new WebClient { Proxy = this.useSystemProxyCheckBox.Checked ? WebRequest.GetSystemWebProxy() : this.GetProxySettings() };
 	}
 
 	/// <summary>
 	/// Module information by the module's number; null when the server does not offer the module.
 	/// </summary>
-	private ServerModuleInfo cxp(int id)
+	private ServerModuleInfo GetServerModuleInfo(int id)
 	{
 		try
 		{
@@ -100,7 +100,7 @@ public sealed partial class MonitorSettingsForm
 	/// Asks the server for the newest agent version and tells the user when it is newer than this one;
 	/// with tellUser, also when it is not, and when the server cannot be asked.
 	/// </summary>
-	private bool cxi(bool tellUser)
+	private bool CheckForUpdates(bool tellUser)
 	{
 		try
 		{
@@ -131,7 +131,7 @@ public sealed partial class MonitorSettingsForm
 	/// <summary>
 	/// Opens the agent's download page, for the update that Check for updates reports.
 	/// </summary>
-	private void cge()
+	private void DownloadNewestVersion()
 	{
 		try
 		{
@@ -145,15 +145,15 @@ public sealed partial class MonitorSettingsForm
 
 	private void OnSettingChanged(object sender, EventArgs e)
 	{
-		this.cbi();
+		this.MarkChanged();
 	}
 
 	private void OnApply(object sender, EventArgs e)
 	{
-		this.cfu();
-		this.cfx();
-		this.cgb();
-		this.cgd();
+		this.SaveERASettings();
+		this.SaveAutotaskSettings();
+		this.SaveStorageCraftSettings();
+		this.SaveWSUSSettings();
 		this.applyButton.Enabled = false;
 	}
 
@@ -170,59 +170,59 @@ public sealed partial class MonitorSettingsForm
 
 	#region Components
 
-	private bool avt;
-	private Label avg;
-	private TabControl bvd;
-	private CheckBox bty;
+	private bool loadingSettings;
+	private Label loadingLabel;
+	private TabControl tabControl;
+	private CheckBox useSystemProxyCheckBox;
 
-	private TabPage bvr;
-	private CheckBox bcb;
-	private TextBox byq;
-	private CheckBox bbf;
-	private TextBox byp;
-	private TextBox bys;
-	private SecureTextBox byr;
-	private NumericUpDown bqv;
-	private CheckBox bde;
-	private PriorityComboBox bsk;
-	private Label bix;
+	private TabPage eraTabPage;
+	private CheckBox monitorERACheckBox;
+	private TextBox eraServerNameTextBox;
+	private CheckBox eraWindowsAuthenticationCheckBox;
+	private TextBox eraDomainTextBox;
+	private TextBox eraUsernameTextBox;
+	private SecureTextBox eraPasswordTextBox;
+	private NumericUpDown eraPortNumericUpDown;
+	private CheckBox eraClientThreatCheckBox;
+	private PriorityComboBox eraClientThreatPriorityComboBox;
+	private Label eraSettingsLabel;
 
-	private CheckBox ban;
-	private ComboBox bfj;
-	private ComboBox bfk;
-	private TextBox byh;
-	private SecureTextBox bus;
-	private CheckBox bae;
-	private CheckBox baf;
-	private CheckBox bah;
-	private CheckBox bag;
-	private Button awn;
+	private CheckBox enableAutotaskCheckBox;
+	private ComboBox autotaskAccountComboBox;
+	private ComboBox autotaskQueueComboBox;
+	private TextBox autotaskUsernameTextBox;
+	private SecureTextBox autotaskPasswordTextBox;
+	private CheckBox autotaskCriticalTicketsCheckBox;
+	private CheckBox autotaskElevatedTicketsCheckBox;
+	private CheckBox autotaskNormalTicketsCheckBox;
+	private CheckBox autotaskLowTicketsCheckBox;
+	private Button autotaskTestConnectionButton;
 
-	private CheckBox bax;
-	private CheckBox bal;
-	private CheckBox bcy;
-	private Panel bji;
-	private CheckBox btz;
-	private CheckBox bua;
+	private CheckBox remoteDesktopCheckBox;
+	private CheckBox remoteControlCheckBox;
+	private CheckBox askPermissionCheckBox;
+	private Panel remoteDesktopPanel;
+	private CheckBox allowOnTimeoutCheckBox;
+	private CheckBox showStartNotificationCheckBox;
 
-	private TabPage bxx;
-	private CheckBox bci;
-	private CheckBox bed;
-	private CheckBox bef;
-	private CheckBox bee;
-	private PriorityComboBox btm;
-	private PriorityComboBox bto;
-	private PriorityComboBox btn;
-	private NumericUpDown brk;
+	private TabPage storageCraftTabPage;
+	private CheckBox monitorStorageCraftCheckBox;
+	private CheckBox storageCraftFailedBackupsCheckBox;
+	private CheckBox storageCraftSuccessfulBackupsCheckBox;
+	private CheckBox storageCraftLicenseExpirationCheckBox;
+	private PriorityComboBox storageCraftFailedBackupsPriorityComboBox;
+	private PriorityComboBox storageCraftSuccessfulBackupsPriorityComboBox;
+	private PriorityComboBox storageCraftLicenseExpirationPriorityComboBox;
+	private NumericUpDown storageCraftLicenseExpirationThresholdNumericUpDown;
 
-	private CheckBox bcl;
-	private CheckBox bfd;
-	private CheckBox bei;
-	private PriorityComboBox btu;
-	private Label bjg;
+	private CheckBox monitorWSUSCheckBox;
+	private CheckBox wsusIncludeDownstreamComputersCheckBox;
+	private CheckBox wsusSynchronizationCheckBox;
+	private PriorityComboBox wsusSynchronizationPriorityComboBox;
+	private Label wsusSettingsLabel;
 
-	private CheckBox bdb, bdc, bdd, bdk, bdl, bdq, bdr, bdw, bdx;
-	private PriorityComboBox bsd, bsi, bsj, bss, bst, btd, bte, btq, btr;
+	private CheckBox notification1CheckBox, notification2CheckBox, notification3CheckBox, notification4CheckBox, notification5CheckBox, notification6CheckBox, notification7CheckBox, notification8CheckBox, notification9CheckBox;
+	private PriorityComboBox notification1PriorityComboBox, notification2PriorityComboBox, notification3PriorityComboBox, notification4PriorityComboBox, notification5PriorityComboBox, notification6PriorityComboBox, notification7PriorityComboBox, notification8PriorityComboBox, notification9PriorityComboBox;
 
 	private Label statusLabel;
 	private Button okButton;
@@ -231,101 +231,101 @@ public sealed partial class MonitorSettingsForm
 
 	private void InitializeComponent()
 	{
-		this.bvd = new TabControl { Location = new Point(8, 8), Size = new Size(504, 372) };
+		this.tabControl = new TabControl { Location = new Point(8, 8), Size = new Size(504, 372) };
 		var general = new TabPage("General");
-		this.bvr = new TabPage("ERA");
-		this.bxx = new TabPage("StorageCraft");
+		this.eraTabPage = new TabPage("ERA");
+		this.storageCraftTabPage = new TabPage("StorageCraft");
 		var wsus = new TabPage("WSUS");
 		var autotask = new TabPage("Autotask");
 		var notifications = new TabPage("Notifications");
-		this.bvd.TabPages.AddRange(new[] { general, this.bvr, this.bxx, wsus, autotask, notifications });
+		this.tabControl.TabPages.AddRange(new[] { general, this.eraTabPage, this.storageCraftTabPage, wsus, autotask, notifications });
 
 		// General: what is monitored, remote access, proxy and updates.
-		this.bcb = AddBox(general, "Monitor ESET Remote Administrator", 12, 12, this.cju);
-		this.bix = AddCaption(general, "The ERA settings are on the ERA tab, shown once this is saved.", 32, 36, 400);
-		this.bci = AddBox(general, "Monitor StorageCraft backups", 12, 58, this.ckd);
-		this.bcl = AddBox(general, "Monitor WSUS synchronization", 12, 82, this.ckh);
-		this.bjg = AddCaption(general, "The WSUS settings are on the WSUS tab.", 32, 106, 400);
-		this.bix.Visible = this.bjg.Visible = false;
-		this.bax = AddBox(general, "Enable Remote Desktop", 12, 132, this.cjx);
-		this.bji = new Panel { Location = new Point(28, 154), Size = new Size(460, 70), Visible = false };
-		general.Controls.Add(this.bji);
-		this.bcy = AddBox(this.bji, "Ask the user for permission before a remote session", 4, 0, null);
-		this.bcy.CheckStateChanged += this.cjy;
-		this.btz = AddBox(this.bji, "Allow the session when the user does not answer", 24, 22, this.OnSettingChanged);
-		this.bua = AddBox(this.bji, "Show a notification when a session starts", 24, 44, this.OnSettingChanged);
-		this.btz.Enabled = this.bua.Enabled = false;
-		this.bal = AddBox(general, "Enable Remote Control", 12, 228, this.OnSettingChanged);
-		this.bty = AddBox(general, "Use the system proxy settings", 12, 258, this.OnSettingChanged);
-		AddButton(general, "Check for updates", 12, 292, 140, this.ckj);
-		AddButton(general, "Download newest version", 160, 292, 160, this.ckk);
-		this.avg = AddCaption(general, "Loading settings...", 340, 296, 140);
+		this.monitorERACheckBox = AddBox(general, "Monitor ESET Remote Administrator", 12, 12, this.OnMonitorERAChanged);
+		this.eraSettingsLabel = AddCaption(general, "The ERA settings are on the ERA tab, shown once this is saved.", 32, 36, 400);
+		this.monitorStorageCraftCheckBox = AddBox(general, "Monitor StorageCraft backups", 12, 58, this.OnMonitorStorageCraftChanged);
+		this.monitorWSUSCheckBox = AddBox(general, "Monitor WSUS synchronization", 12, 82, this.OnMonitorWSUSChanged);
+		this.wsusSettingsLabel = AddCaption(general, "The WSUS settings are on the WSUS tab.", 32, 106, 400);
+		this.eraSettingsLabel.Visible = this.wsusSettingsLabel.Visible = false;
+		this.remoteDesktopCheckBox = AddBox(general, "Enable Remote Desktop", 12, 132, this.OnRemoteDesktopChanged);
+		this.remoteDesktopPanel = new Panel { Location = new Point(28, 154), Size = new Size(460, 70), Visible = false };
+		general.Controls.Add(this.remoteDesktopPanel);
+		this.askPermissionCheckBox = AddBox(this.remoteDesktopPanel, "Ask the user for permission before a remote session", 4, 0, null);
+		this.askPermissionCheckBox.CheckStateChanged += this.OnAskPermissionChanged;
+		this.allowOnTimeoutCheckBox = AddBox(this.remoteDesktopPanel, "Allow the session when the user does not answer", 24, 22, this.OnSettingChanged);
+		this.showStartNotificationCheckBox = AddBox(this.remoteDesktopPanel, "Show a notification when a session starts", 24, 44, this.OnSettingChanged);
+		this.allowOnTimeoutCheckBox.Enabled = this.showStartNotificationCheckBox.Enabled = false;
+		this.remoteControlCheckBox = AddBox(general, "Enable Remote Control", 12, 228, this.OnSettingChanged);
+		this.useSystemProxyCheckBox = AddBox(general, "Use the system proxy settings", 12, 258, this.OnSettingChanged);
+		AddButton(general, "Check for updates", 12, 292, 140, this.OnCheckForUpdates);
+		AddButton(general, "Download newest version", 160, 292, 160, this.OnDownloadNewestVersion);
+		this.loadingLabel = AddCaption(general, "Loading settings...", 340, 296, 140);
 
 		// ERA.
-		AddCaption(this.bvr, "Server:", 12, 15, 90);
-		this.byq = AddInput(this.bvr, 110, 12, 220);
-		AddCaption(this.bvr, "Port:", 340, 15, 40);
-		this.bqv = AddNumber(this.bvr, 384, 12, 65535);
-		this.bbf = AddBox(this.bvr, "Windows authentication", 12, 42, this.cjt);
-		AddCaption(this.bvr, "Domain:", 12, 71, 90);
-		this.byp = AddInput(this.bvr, 110, 68, 220);
-		this.byp.Enabled = false;
-		AddCaption(this.bvr, "User name:", 12, 99, 90);
-		this.bys = AddInput(this.bvr, 110, 96, 220);
-		AddCaption(this.bvr, "Password:", 12, 127, 90);
-		this.byr = AddSecure(this.bvr, 110, 124, 220);
-		AddButton(this.bvr, "Test connection", 110, 154, 120, this.cjv);
-		this.bde = AddBox(this.bvr, "Send a notification when a client reports a threat", 12, 192, this.cjw);
-		this.bde.Enabled = false;
-		this.bsk = AddPriority(this.bvr, 340, 190);
+		AddCaption(this.eraTabPage, "Server:", 12, 15, 90);
+		this.eraServerNameTextBox = AddInput(this.eraTabPage, 110, 12, 220);
+		AddCaption(this.eraTabPage, "Port:", 340, 15, 40);
+		this.eraPortNumericUpDown = AddNumber(this.eraTabPage, 384, 12, 65535);
+		this.eraWindowsAuthenticationCheckBox = AddBox(this.eraTabPage, "Windows authentication", 12, 42, this.OnERAWindowsAuthenticationChanged);
+		AddCaption(this.eraTabPage, "Domain:", 12, 71, 90);
+		this.eraDomainTextBox = AddInput(this.eraTabPage, 110, 68, 220);
+		this.eraDomainTextBox.Enabled = false;
+		AddCaption(this.eraTabPage, "User name:", 12, 99, 90);
+		this.eraUsernameTextBox = AddInput(this.eraTabPage, 110, 96, 220);
+		AddCaption(this.eraTabPage, "Password:", 12, 127, 90);
+		this.eraPasswordTextBox = AddSecure(this.eraTabPage, 110, 124, 220);
+		AddButton(this.eraTabPage, "Test connection", 110, 154, 120, this.OnERATestConnection);
+		this.eraClientThreatCheckBox = AddBox(this.eraTabPage, "Send a notification when a client reports a threat", 12, 192, this.OnERAClientThreatChanged);
+		this.eraClientThreatCheckBox.Enabled = false;
+		this.eraClientThreatPriorityComboBox = AddPriority(this.eraTabPage, 340, 190);
 
 		// StorageCraft.
-		this.bed = AddBox(this.bxx, "Send a notification on failed backups", 12, 14, this.cke);
-		this.btm = AddPriority(this.bxx, 340, 12);
-		this.bef = AddBox(this.bxx, "Send a notification on successful backups", 12, 44, this.ckf);
-		this.bto = AddPriority(this.bxx, 340, 42);
-		this.bee = AddBox(this.bxx, "Send a notification before the license expires", 12, 74, this.ckg);
-		this.btn = AddPriority(this.bxx, 340, 72);
-		AddCaption(this.bxx, "Days before expiration:", 32, 105, 140);
-		this.brk = AddNumber(this.bxx, 180, 102, 365);
-		this.brk.Enabled = false;
-		this.bed.Enabled = this.bef.Enabled = this.bee.Enabled = false;
+		this.storageCraftFailedBackupsCheckBox = AddBox(this.storageCraftTabPage, "Send a notification on failed backups", 12, 14, this.OnStorageCraftFailedBackupsChanged);
+		this.storageCraftFailedBackupsPriorityComboBox = AddPriority(this.storageCraftTabPage, 340, 12);
+		this.storageCraftSuccessfulBackupsCheckBox = AddBox(this.storageCraftTabPage, "Send a notification on successful backups", 12, 44, this.OnStorageCraftSuccessfulBackupsChanged);
+		this.storageCraftSuccessfulBackupsPriorityComboBox = AddPriority(this.storageCraftTabPage, 340, 42);
+		this.storageCraftLicenseExpirationCheckBox = AddBox(this.storageCraftTabPage, "Send a notification before the license expires", 12, 74, this.OnStorageCraftLicenseExpirationChanged);
+		this.storageCraftLicenseExpirationPriorityComboBox = AddPriority(this.storageCraftTabPage, 340, 72);
+		AddCaption(this.storageCraftTabPage, "Days before expiration:", 32, 105, 140);
+		this.storageCraftLicenseExpirationThresholdNumericUpDown = AddNumber(this.storageCraftTabPage, 180, 102, 365);
+		this.storageCraftLicenseExpirationThresholdNumericUpDown.Enabled = false;
+		this.storageCraftFailedBackupsCheckBox.Enabled = this.storageCraftSuccessfulBackupsCheckBox.Enabled = this.storageCraftLicenseExpirationCheckBox.Enabled = false;
 
 		// WSUS.
-		this.bfd = AddBox(wsus, "Include downstream computers", 12, 14, this.OnSettingChanged);
-		this.bei = AddBox(wsus, "Send a notification on synchronization", 12, 44, this.cki);
-		this.bei.Enabled = false;
-		this.btu = AddPriority(wsus, 340, 42);
+		this.wsusIncludeDownstreamComputersCheckBox = AddBox(wsus, "Include downstream computers", 12, 14, this.OnSettingChanged);
+		this.wsusSynchronizationCheckBox = AddBox(wsus, "Send a notification on synchronization", 12, 44, this.OnWSUSSynchronizationChanged);
+		this.wsusSynchronizationCheckBox.Enabled = false;
+		this.wsusSynchronizationPriorityComboBox = AddPriority(wsus, 340, 42);
 
 		// Autotask.
-		this.ban = AddBox(autotask, "Enable Autotask", 12, 12, this.cka);
+		this.enableAutotaskCheckBox = AddBox(autotask, "Enable Autotask", 12, 12, this.OnEnableAutotaskChanged);
 		AddCaption(autotask, "User name:", 12, 43, 90);
-		this.byh = AddInput(autotask, 110, 40, 260);
+		this.autotaskUsernameTextBox = AddInput(autotask, 110, 40, 260);
 		AddCaption(autotask, "Password:", 12, 71, 90);
-		this.bus = AddSecure(autotask, 110, 68, 260);
+		this.autotaskPasswordTextBox = AddSecure(autotask, 110, 68, 260);
 		AddCaption(autotask, "Account:", 12, 99, 90);
-		this.bfj = AddList(autotask, 110, 96, this.ckb);
+		this.autotaskAccountComboBox = AddList(autotask, 110, 96, this.OnAutotaskAccountDropDown);
 		AddCaption(autotask, "Ticket queue:", 12, 127, 90);
-		this.bfk = AddList(autotask, 110, 124, this.ckc);
-		this.bae = AddBox(autotask, "Create tickets for Critical alerts", 12, 158, this.OnSettingChanged);
-		this.baf = AddBox(autotask, "Create tickets for Elevated alerts", 12, 182, this.OnSettingChanged);
-		this.bah = AddBox(autotask, "Create tickets for Normal alerts", 12, 206, this.OnSettingChanged);
-		this.bag = AddBox(autotask, "Create tickets for Low alerts", 12, 230, this.OnSettingChanged);
-		this.awn = AddButton(autotask, "Test connection", 110, 262, 120, this.cjz);
+		this.autotaskQueueComboBox = AddList(autotask, 110, 124, this.OnAutotaskQueueDropDown);
+		this.autotaskCriticalTicketsCheckBox = AddBox(autotask, "Create tickets for Critical alerts", 12, 158, this.OnSettingChanged);
+		this.autotaskElevatedTicketsCheckBox = AddBox(autotask, "Create tickets for Elevated alerts", 12, 182, this.OnSettingChanged);
+		this.autotaskNormalTicketsCheckBox = AddBox(autotask, "Create tickets for Normal alerts", 12, 206, this.OnSettingChanged);
+		this.autotaskLowTicketsCheckBox = AddBox(autotask, "Create tickets for Low alerts", 12, 230, this.OnSettingChanged);
+		this.autotaskTestConnectionButton = AddButton(autotask, "Test connection", 110, 262, 120, this.OnAutotaskTestConnection);
 
 		// Notifications: the nine pairs, each box enabling its priority.
 		CheckBox[] boxes = new CheckBox[9];
-		EventHandler[] handlers = { this.cjs, this.cjo, this.cjp, this.cjl, this.cjk, this.cjm, this.cjn, this.cjq, this.cjr };
+		EventHandler[] handlers = { this.OnNotification1Changed, this.OnNotification2Changed, this.OnNotification3Changed, this.OnNotification4Changed, this.OnNotification5Changed, this.OnNotification6Changed, this.OnNotification7Changed, this.OnNotification8Changed, this.OnNotification9Changed };
 		PriorityComboBox[] priorities = new PriorityComboBox[9];
 		for (int i = 0; i < 9; i++)
 		{
 			boxes[i] = AddBox(notifications, "Notification " + (i + 1), 12, 14 + i * 30, handlers[i]);
 			priorities[i] = AddPriority(notifications, 340, 12 + i * 30);
 		}
-		this.bdb = boxes[0]; this.bdc = boxes[1]; this.bdd = boxes[2]; this.bdk = boxes[3]; this.bdl = boxes[4];
-		this.bdq = boxes[5]; this.bdr = boxes[6]; this.bdw = boxes[7]; this.bdx = boxes[8];
-		this.bsd = priorities[0]; this.bsi = priorities[1]; this.bsj = priorities[2]; this.bss = priorities[3]; this.bst = priorities[4];
-		this.btd = priorities[5]; this.bte = priorities[6]; this.btq = priorities[7]; this.btr = priorities[8];
+		this.notification1CheckBox = boxes[0]; this.notification2CheckBox = boxes[1]; this.notification3CheckBox = boxes[2]; this.notification4CheckBox = boxes[3]; this.notification5CheckBox = boxes[4];
+		this.notification6CheckBox = boxes[5]; this.notification7CheckBox = boxes[6]; this.notification8CheckBox = boxes[7]; this.notification9CheckBox = boxes[8];
+		this.notification1PriorityComboBox = priorities[0]; this.notification2PriorityComboBox = priorities[1]; this.notification3PriorityComboBox = priorities[2]; this.notification4PriorityComboBox = priorities[3]; this.notification5PriorityComboBox = priorities[4];
+		this.notification6PriorityComboBox = priorities[5]; this.notification7PriorityComboBox = priorities[6]; this.notification8PriorityComboBox = priorities[7]; this.notification9PriorityComboBox = priorities[8];
 
 		// Status line and buttons.
 		this.statusLabel = new Label { Location = new Point(10, 394), Size = new Size(250, 20) };
@@ -343,7 +343,7 @@ public sealed partial class MonitorSettingsForm
 		this.StartPosition = FormStartPosition.CenterScreen;
 		this.AcceptButton = this.okButton;
 		this.CancelButton = this.cancelButton;
-		this.Controls.AddRange(new Control[] { this.bvd, this.statusLabel, this.okButton, this.cancelButton, this.applyButton });
+		this.Controls.AddRange(new Control[] { this.tabControl, this.statusLabel, this.okButton, this.cancelButton, this.applyButton });
 	}
 
 	private CheckBox AddBox(Control parent, string text, int x, int y, EventHandler changed)
@@ -365,7 +365,7 @@ public sealed partial class MonitorSettingsForm
 	private TextBox AddInput(Control parent, int x, int y, int width)
 	{
 		var input = new TextBox { Location = new Point(x, y), Width = width };
-		input.KeyUp += this.cat;
+		input.KeyUp += this.OnSettingKeyUp;
 		parent.Controls.Add(input);
 		return input;
 	}
@@ -373,7 +373,7 @@ public sealed partial class MonitorSettingsForm
 	private SecureTextBox AddSecure(Control parent, int x, int y, int width)
 	{
 		var input = new SecureTextBox { Location = new Point(x, y), Width = width };
-		input.KeyUp += this.cat;
+		input.KeyUp += this.OnSettingKeyUp;
 		parent.Controls.Add(input);
 		return input;
 	}
@@ -381,7 +381,7 @@ public sealed partial class MonitorSettingsForm
 	private NumericUpDown AddNumber(Control parent, int x, int y, int maximum)
 	{
 		var number = new NumericUpDown { Location = new Point(x, y), Width = 80, Maximum = maximum };
-		number.KeyUp += this.cat;
+		number.KeyUp += this.OnSettingKeyUp;
 		number.ValueChanged += this.OnSettingChanged;
 		parent.Controls.Add(number);
 		return number;

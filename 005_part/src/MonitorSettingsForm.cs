@@ -11,111 +11,111 @@ using System.Windows.Forms;
 
 public sealed partial class MonitorSettingsForm : Form
 {
-	private void cjk(object sender, EventArgs e)
+	private void OnNotification5Changed(object sender, EventArgs e)
 	{
-		this.bst.Enabled = this.bdl.Checked;
-		this.cbi();
+		this.notification5PriorityComboBox.Enabled = this.notification5CheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjl(object sender, EventArgs e)
+	private void OnNotification4Changed(object sender, EventArgs e)
 	{
-		this.bss.Enabled = this.bdk.Checked;
-		this.cbi();
+		this.notification4PriorityComboBox.Enabled = this.notification4CheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjm(object sender, EventArgs e)
+	private void OnNotification6Changed(object sender, EventArgs e)
 	{
-		this.btd.Enabled = this.bdq.Checked;
-		this.cbi();
+		this.notification6PriorityComboBox.Enabled = this.notification6CheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjn(object sender, EventArgs e)
+	private void OnNotification7Changed(object sender, EventArgs e)
 	{
-		this.bte.Enabled = this.bdr.Checked;
-		this.cbi();
+		this.notification7PriorityComboBox.Enabled = this.notification7CheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjo(object sender, EventArgs e)
+	private void OnNotification2Changed(object sender, EventArgs e)
 	{
-		this.bsi.Enabled = this.bdc.Checked;
-		this.cbi();
+		this.notification2PriorityComboBox.Enabled = this.notification2CheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjp(object sender, EventArgs e)
+	private void OnNotification3Changed(object sender, EventArgs e)
 	{
-		this.bsj.Enabled = this.bdd.Checked;
-		this.cbi();
+		this.notification3PriorityComboBox.Enabled = this.notification3CheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjq(object sender, EventArgs e)
+	private void OnNotification8Changed(object sender, EventArgs e)
 	{
-		this.btq.Enabled = this.bdw.Checked;
-		this.cbi();
+		this.notification8PriorityComboBox.Enabled = this.notification8CheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjr(object sender, EventArgs e)
+	private void OnNotification9Changed(object sender, EventArgs e)
 	{
-		this.btr.Enabled = this.bdx.Checked;
-		this.cbi();
+		this.notification9PriorityComboBox.Enabled = this.notification9CheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjs(object sender, EventArgs e)
+	private void OnNotification1Changed(object sender, EventArgs e)
 	{
-		this.bsd.Enabled = this.bdb.Checked;
-		this.cbi();
+		this.notification1PriorityComboBox.Enabled = this.notification1CheckBox.Checked;
+		this.MarkChanged();
 	}
 
 	/// <summary>
 	/// Each location is tried on its own, so a missing or inaccessible special folder does not stop
 	/// the rest from being processed.
 	/// </summary>
-	private static void cwz()
+	private static void RenameOldShortcuts()
 	{
 		try
 		{
-			MonitorSettingsForm.cxf(Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory));
+			MonitorSettingsForm.RenameOldShortcutsIn(Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory));
 		}
 		catch
 		{
 		}
 		try
 		{
-			MonitorSettingsForm.cxf(Environment.GetFolderPath(Environment.SpecialFolder.CommonStartMenu));
+			MonitorSettingsForm.RenameOldShortcutsIn(Environment.GetFolderPath(Environment.SpecialFolder.CommonStartMenu));
 		}
 		catch
 		{
 		}
 		try
 		{
-			MonitorSettingsForm.cxf(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+			MonitorSettingsForm.RenameOldShortcutsIn(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
 		}
 		catch
 		{
 		}
 		try
 		{
-			MonitorSettingsForm.cxf(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+			MonitorSettingsForm.RenameOldShortcutsIn(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 		}
 		catch
 		{
 		}
 		try
 		{
-			MonitorSettingsForm.cxf(Environment.GetFolderPath(Environment.SpecialFolder.Programs));
+			MonitorSettingsForm.RenameOldShortcutsIn(Environment.GetFolderPath(Environment.SpecialFolder.Programs));
 		}
 		catch
 		{
 		}
 		try
 		{
-			MonitorSettingsForm.cxf(Environment.GetFolderPath(Environment.SpecialFolder.StartMenu));
+			MonitorSettingsForm.RenameOldShortcutsIn(Environment.GetFolderPath(Environment.SpecialFolder.StartMenu));
 		}
 		catch
 		{
 		}
 	}
 
-	private static void cxf(string path)
+	private static void RenameOldShortcutsIn(string path)
 	{
 		try
 		{
@@ -142,79 +142,79 @@ public sealed partial class MonitorSettingsForm : Form
 		}
 	}
 
-	private void cft()
+	private void LoadERASettings()
 	{
 		bool monitorERA = RuntimeSettings.MonitorERA;
 		// The tab is removed when monitoring is off, so the user cannot reach its settings.
 		if (!monitorERA)
 		{
-			bool flag = this.bvd.TabPages.Contains(this.bvr);
+			bool flag = this.tabControl.TabPages.Contains(this.eraTabPage);
 			if (flag)
 			{
-				this.bvd.TabPages.Remove(this.bvr);
+				this.tabControl.TabPages.Remove(this.eraTabPage);
 			}
 		}
-		this.bcb.Checked = monitorERA;
-		this.byq.Text = RuntimeSettings.ERAServerName;
-		this.bbf.Checked = RuntimeSettings.ERAWindowsAuthentication;
-		this.byp.Text = RuntimeSettings.ERADomain;
-		this.bys.Text = RuntimeSettings.ERAUsername;
-		this.byr.SecureText = SecureTextBox.SetSecureString(RuntimeSettings.ERAPassword);
-		this.bqv.Value = RuntimeSettings.ERAPort;
-		this.bde.Checked = RuntimeSettings.SendNotificationOnERAClientThreat;
+		this.monitorERACheckBox.Checked = monitorERA;
+		this.eraServerNameTextBox.Text = RuntimeSettings.ERAServerName;
+		this.eraWindowsAuthenticationCheckBox.Checked = RuntimeSettings.ERAWindowsAuthentication;
+		this.eraDomainTextBox.Text = RuntimeSettings.ERADomain;
+		this.eraUsernameTextBox.Text = RuntimeSettings.ERAUsername;
+		this.eraPasswordTextBox.SecureText = SecureTextBox.SetSecureString(RuntimeSettings.ERAPassword);
+		this.eraPortNumericUpDown.Value = RuntimeSettings.ERAPort;
+		this.eraClientThreatCheckBox.Checked = RuntimeSettings.SendNotificationOnERAClientThreat;
 	}
 
-	private void cfu()
+	private void SaveERASettings()
 	{
-		RuntimeSettings.MonitorERA = this.bcb.Checked;
-		RuntimeSettings.ERAServerName = this.byq.Text;
-		RuntimeSettings.ERAWindowsAuthentication = this.bbf.Checked;
-		RuntimeSettings.ERADomain = this.byp.Text;
-		RuntimeSettings.ERAUsername = this.bys.Text;
-		RuntimeSettings.ERAPassword = SecureTextBox.GetSecureText(this.byr.SecureText);
-		RuntimeSettings.ERAPort = (int)this.bqv.Value;
-		RuntimeSettings.SendNotificationOnERAClientThreat = this.bde.Checked;
+		RuntimeSettings.MonitorERA = this.monitorERACheckBox.Checked;
+		RuntimeSettings.ERAServerName = this.eraServerNameTextBox.Text;
+		RuntimeSettings.ERAWindowsAuthentication = this.eraWindowsAuthenticationCheckBox.Checked;
+		RuntimeSettings.ERADomain = this.eraDomainTextBox.Text;
+		RuntimeSettings.ERAUsername = this.eraUsernameTextBox.Text;
+		RuntimeSettings.ERAPassword = SecureTextBox.GetSecureText(this.eraPasswordTextBox.SecureText);
+		RuntimeSettings.ERAPort = (int)this.eraPortNumericUpDown.Value;
+		RuntimeSettings.SendNotificationOnERAClientThreat = this.eraClientThreatCheckBox.Checked;
 	}
 
-	private void cjt(object sender, EventArgs e)
+	private void OnERAWindowsAuthenticationChanged(object sender, EventArgs e)
 	{
-		this.byp.Enabled = this.bbf.Checked;
-		this.cbi();
+		this.eraDomainTextBox.Enabled = this.eraWindowsAuthenticationCheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cju(object sender, EventArgs e)
+	private void OnMonitorERAChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.bcb.Checked;
+		bool @checked = this.monitorERACheckBox.Checked;
 		if (@checked)
 		{
-			// The module check is skipped while avt is set, so loading saved settings does not
+			// The module check is skipped while loadingSettings is set, so loading saved settings does not
 			// prompt for downloads. A declined or failed download unticks the box and returns
 			// before the dependent controls are enabled.
-			bool flag = !this.avt && !this.cat(ServerModuleType.ERA, "modules", null);
+			bool flag = !this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.ERA, "modules", null);
 			if (flag)
 			{
-				this.bcb.Checked = false;
+				this.monitorERACheckBox.Checked = false;
 				return;
 			}
 		}
-		this.bix.Visible = @checked;
-		this.bde.Enabled = @checked;
+		this.eraSettingsLabel.Visible = @checked;
+		this.eraClientThreatCheckBox.Enabled = @checked;
 		if (!@checked)
 		{
-			this.bde.Checked = false;
+			this.eraClientThreatCheckBox.Checked = false;
 		}
-		this.cbi();
+		this.MarkChanged();
 	}
 
-	private void cjv(object sender, EventArgs e)
+	private void OnERATestConnection(object sender, EventArgs e)
 	{
-		bool flag = !this.cat(ServerModuleType.ERA, "modules", null);
+		bool flag = !this.EnsureModuleInstalled(ServerModuleType.ERA, "modules", null);
 		if (!flag)
 		{
-			this.cav("Testing connection to ESET Remote Administrator server...");
+			this.ShowStatus("Testing connection to ESET Remote Administrator server...");
 			try
 			{
-				ERAManager eramanager = new ERAManager(this.byq.Text, this.bbf.Checked ? (this.byp.Text + "\\" + this.bys.Text) : this.bys.Text, SecureTextBox.GetSecureText(this.byr.SecureText), (int)this.bqv.Value, this.bbf.Checked);
+				ERAManager eramanager = new ERAManager(this.eraServerNameTextBox.Text, this.eraWindowsAuthenticationCheckBox.Checked ? (this.eraDomainTextBox.Text + "\\" + this.eraUsernameTextBox.Text) : this.eraUsernameTextBox.Text, SecureTextBox.GetSecureText(this.eraPasswordTextBox.SecureText), (int)this.eraPortNumericUpDown.Value, this.eraWindowsAuthenticationCheckBox.Checked);
 				ERAOverview overview = eramanager.GetOverview();
 				bool isError = overview.IsError;
 				if (isError)
@@ -230,59 +230,59 @@ public sealed partial class MonitorSettingsForm : Form
 				}
 				else
 				{
-					this.ccy();
+					this.ClearStatus();
 					MessageBox.Show("ESET Remote Administrator connection test succeeded.", "ERA", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
 			catch (ERAMissingAPIException)
 			{
-				this.ccy();
+				this.ClearStatus();
 				MessageBox.Show("ESET Remote Administrator support requires that the EclipseSDK API be installed on this machine. This can be found in your ERA Server installation directory.", "ESET Remote Administrator API Missing", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			catch (Exception ex)
 			{
-				this.ccy();
+				this.ClearStatus();
 				MessageBox.Show(ex.Message, "ERA", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 	}
 
-	private void cjw(object sender, EventArgs e)
+	private void OnERAClientThreatChanged(object sender, EventArgs e)
 	{
-		this.bsk.Enabled = this.bde.Checked;
-		this.cbi();
+		this.eraClientThreatPriorityComboBox.Enabled = this.eraClientThreatCheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void cjx(object sender, EventArgs e)
+	private void OnRemoteDesktopChanged(object sender, EventArgs e)
 	{
-		// Does nothing while avg is visible or avt is set, so setting the box from code does not
+		// Does nothing while loadingLabel is visible or loadingSettings is set, so setting the box from code does not
 		// run the conflict prompt or the module download.
-		bool flag = this.avg.Visible || this.avt;
+		bool flag = this.loadingLabel.Visible || this.loadingSettings;
 		if (!flag)
 		{
-			bool @checked = this.bax.Checked;
+			bool @checked = this.remoteDesktopCheckBox.Checked;
 			if (@checked)
 			{
-				bool checked2 = this.bal.Checked;
+				bool checked2 = this.remoteControlCheckBox.Checked;
 				if (checked2)
 				{
 					// Remote Control and Remote Desktop are mutually exclusive. Answering No
-					// unticks Remote Desktop again, whose handler then runs cfv.
+					// unticks Remote Desktop again, whose handler then runs UpdateRemoteDesktopControls.
 					bool flag2 = MessageBox.Show("Remote Control and Remote Desktop both add remote functionality to the server and can't be used at the same time.\r\n\r\nRemote Control will be disabled to enable Remote Desktop. Do you wish to continue?", "Autotask", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 					if (!flag2)
 					{
-						this.bax.Checked = false;
+						this.remoteDesktopCheckBox.Checked = false;
 						return;
 					}
-					this.bal.Checked = false;
-					this.cbi();
+					this.remoteControlCheckBox.Checked = false;
+					this.MarkChanged();
 				}
 				try
 				{
-					bool flag3 = !this.cat(ServerModuleType.RemoteDesktopAgent, "Remote Desktop", null);
+					bool flag3 = !this.EnsureModuleInstalled(ServerModuleType.RemoteDesktopAgent, "Remote Desktop", null);
 					if (flag3)
 					{
-						this.bax.Checked = false;
+						this.remoteDesktopCheckBox.Checked = false;
 						return;
 					}
 					// The Remote Control agent is an extra download, offered only when RCV2 is
@@ -291,61 +291,61 @@ public sealed partial class MonitorSettingsForm : Form
 					bool flag4 = DataFactory.IsRCV2Supported();
 					if (flag4)
 					{
-						this.cat(ServerModuleType.RemoteControlAgent, "Remote Desktop", null);
+						this.EnsureModuleInstalled(ServerModuleType.RemoteControlAgent, "Remote Desktop", null);
 					}
-					this.cbi();
+					this.MarkChanged();
 				}
 				catch (Exception ex)
 				{
-					this.bax.Checked = false;
+					this.remoteDesktopCheckBox.Checked = false;
 					MessageBox.Show(ex.Message, "Remote Management", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 				finally
 				{
-					this.ccy();
+					this.ClearStatus();
 				}
 			}
 			else
 			{
-				this.cbi();
-				this.ccy();
+				this.MarkChanged();
+				this.ClearStatus();
 			}
-			this.cfv();
+			this.UpdateRemoteDesktopControls();
 		}
 	}
 
-	private void cfv()
+	private void UpdateRemoteDesktopControls()
 	{
-		bool @checked = this.bax.Checked;
-		this.bji.Visible = @checked;
+		bool @checked = this.remoteDesktopCheckBox.Checked;
+		this.remoteDesktopPanel.Visible = @checked;
 		// Only a fully Checked state enables these fields. Indeterminate counts as off.
-		bool flag = this.bcy.CheckState == CheckState.Checked;
-		this.btz.Enabled = (this.bua.Enabled = flag);
+		bool flag = this.askPermissionCheckBox.CheckState == CheckState.Checked;
+		this.allowOnTimeoutCheckBox.Enabled = (this.showStartNotificationCheckBox.Enabled = flag);
 	}
 
-	private void cjy(object sender, EventArgs e)
+	private void OnAskPermissionChanged(object sender, EventArgs e)
 	{
-		this.cfv();
-		this.cbi();
+		this.UpdateRemoteDesktopControls();
+		this.MarkChanged();
 	}
 
 	/// <summary>
 	/// The downloader is rebuilt on every call so it picks up the current proxy checkbox. Module
 	/// versions are cached for 12 hours and the installed-module list for 5 seconds.
 	/// </summary>
-	private ModuleDownloader cwo()
+	private ModuleDownloader CreateModuleDownloader()
 	{
 		return new ModuleDownloader(new ModuleDownloaderConfiguration
 		{
-			ProxySettings = this.cwc(),
-			UseDefaultProxy = this.bty.Checked,
+			ProxySettings = this.GetProxySettings(),
+			UseDefaultProxy = this.useSystemProxyCheckBox.Checked,
 			OnDemandServerModuleVersionCache = new TimeSpan?(TimeSpan.FromHours(12.0)),
 			GetServerModuleVersionOnDemand = true,
-			GetServerModuleInfoFunc = new Func<int, ServerModuleInfo>(this.cxp),
-			GetInstalledServerModules = (() => ModuleDownloadCallbacks.clc.cxq()),
+			GetServerModuleInfoFunc = new Func<int, ServerModuleInfo>(this.GetServerModuleInfo),
+			GetInstalledServerModules = (() => ModuleDownloadCallbacks.Instance.GetInstalledServerModules()),
 			SetInstalledServerModules = delegate(ICollection<InstalledServerModule> modules)
 			{
-				ModuleDownloadCallbacks.clc.clj(modules);
+				ModuleDownloadCallbacks.Instance.SetInstalledServerModules(modules);
 			},
 			InstalledServerModulesCache = new TimeSpan?(TimeSpan.FromSeconds(5.0)),
 			ServerModuleConfigurations = LegacyModuleChecks.GetServerModuleConfigurations(),
@@ -353,13 +353,13 @@ public sealed partial class MonitorSettingsForm : Form
 		});
 	}
 
-	private bool cat(ServerModuleType moduleType, string statusText, string additionalText)
+	private bool EnsureModuleInstalled(ServerModuleType moduleType, string statusText, string additionalText)
 	{
-		this.cav(statusText);
+		this.ShowStatus(statusText);
 		bool result;
 		try
 		{
-			ModuleDownloader moduleDownloader = this.cwo();
+			ModuleDownloader moduleDownloader = this.CreateModuleDownloader();
 			string text = string.Format("The {0} module is required to setup this module.", moduleType.Name);
 			bool flag = moduleType.Equals(ServerModuleType.ERA);
 			if (flag)
@@ -436,65 +436,65 @@ public sealed partial class MonitorSettingsForm : Form
 		}
 		finally
 		{
-			this.ccy();
+			this.ClearStatus();
 		}
 		return result;
 	}
 
-	private void cat(object sender, KeyEventArgs e)
+	private void OnSettingKeyUp(object sender, KeyEventArgs e)
 	{
-		this.cbi();
+		this.MarkChanged();
 	}
 
-	private void cfw()
+	private void LoadAutotaskSettings()
 	{
-		this.ban.Checked = RuntimeSettings.EnableAutotask;
+		this.enableAutotaskCheckBox.Checked = RuntimeSettings.EnableAutotask;
 		string autotaskAccountId = RuntimeSettings.AutotaskAccountId;
 		string autotaskAccountName = RuntimeSettings.AutotaskAccountName;
 		bool flag = !string.IsNullOrWhiteSpace(autotaskAccountId);
 		if (flag)
 		{
-			this.bfj.Items.Clear();
+			this.autotaskAccountComboBox.Items.Clear();
 			// Only the saved id and name are loaded, without querying the service. The "CURRENT"
 			// tag marks this placeholder so the drop-down handler knows to fetch the real list. A
 			// missing name falls back to the id.
-			this.bfj.Items.Add(new Account(autotaskAccountId, autotaskAccountName ?? autotaskAccountId, "CURRENT"));
-			this.bfj.SelectedIndex = 0;
+			this.autotaskAccountComboBox.Items.Add(new Account(autotaskAccountId, autotaskAccountName ?? autotaskAccountId, "CURRENT"));
+			this.autotaskAccountComboBox.SelectedIndex = 0;
 		}
 		else
 		{
-			this.bfj.Items.Clear();
+			this.autotaskAccountComboBox.Items.Clear();
 		}
 		string autotaskQueueId = RuntimeSettings.AutotaskQueueId;
 		string autotaskQueueName = RuntimeSettings.AutotaskQueueName;
 		bool flag2 = !string.IsNullOrWhiteSpace(autotaskQueueId);
 		if (flag2)
 		{
-			this.bfk.Items.Clear();
-			this.bfk.Items.Add(new Queue(autotaskQueueId, autotaskQueueName ?? autotaskQueueId, "CURRENT"));
-			this.bfk.SelectedIndex = 0;
+			this.autotaskQueueComboBox.Items.Clear();
+			this.autotaskQueueComboBox.Items.Add(new Queue(autotaskQueueId, autotaskQueueName ?? autotaskQueueId, "CURRENT"));
+			this.autotaskQueueComboBox.SelectedIndex = 0;
 		}
 		else
 		{
-			this.bfk.Items.Clear();
+			this.autotaskQueueComboBox.Items.Clear();
 		}
-		this.byh.Text = RuntimeSettings.AutotaskUsername;
-		this.bus.SecureText = SecureTextBox.SetSecureString(RuntimeSettings.AutotaskPassword);
-		this.bae.Checked = RuntimeSettings.AutotaskCreateCriticalTickets;
-		this.baf.Checked = RuntimeSettings.AutotaskCreateElevatedTickets;
-		this.bah.Checked = RuntimeSettings.AutotaskCreateNormalTickets;
-		this.bag.Checked = RuntimeSettings.AutotaskCreateLowTickets;
-		this.cka(null, null);
+		this.autotaskUsernameTextBox.Text = RuntimeSettings.AutotaskUsername;
+		this.autotaskPasswordTextBox.SecureText = SecureTextBox.SetSecureString(RuntimeSettings.AutotaskPassword);
+		this.autotaskCriticalTicketsCheckBox.Checked = RuntimeSettings.AutotaskCreateCriticalTickets;
+		this.autotaskElevatedTicketsCheckBox.Checked = RuntimeSettings.AutotaskCreateElevatedTickets;
+		this.autotaskNormalTicketsCheckBox.Checked = RuntimeSettings.AutotaskCreateNormalTickets;
+		this.autotaskLowTicketsCheckBox.Checked = RuntimeSettings.AutotaskCreateLowTickets;
+		this.OnEnableAutotaskChanged(null, null);
 	}
 
-	private void cfx()
+	private void SaveAutotaskSettings()
 	{
-		RuntimeSettings.EnableAutotask = this.ban.Checked;
+		RuntimeSettings.EnableAutotask = this.enableAutotaskCheckBox.Checked;
 		try
 		{
 			// A null or non-Account selection throws during the unboxing cast, and the catch then
 			// saves empty strings.
-			Account account = (Account)this.bfj.SelectedItem;
+			Account account = (Account)this.autotaskAccountComboBox.SelectedItem;
 			RuntimeSettings.AutotaskAccountId = account.Id;
 			RuntimeSettings.AutotaskAccountName = account.Name;
 		}
@@ -505,7 +505,7 @@ public sealed partial class MonitorSettingsForm : Form
 		}
 		try
 		{
-			Queue queue = (Queue)this.bfk.SelectedItem;
+			Queue queue = (Queue)this.autotaskQueueComboBox.SelectedItem;
 			RuntimeSettings.AutotaskQueueId = queue.Id;
 			RuntimeSettings.AutotaskQueueName = queue.Name;
 		}
@@ -514,15 +514,15 @@ public sealed partial class MonitorSettingsForm : Form
 			RuntimeSettings.AutotaskQueueId = string.Empty;
 			RuntimeSettings.AutotaskQueueName = string.Empty;
 		}
-		RuntimeSettings.AutotaskUsername = this.byh.Text;
-		RuntimeSettings.AutotaskPassword = SecureTextBox.GetSecureText(this.bus.SecureText);
-		RuntimeSettings.AutotaskCreateCriticalTickets = this.bae.Checked;
-		RuntimeSettings.AutotaskCreateElevatedTickets = this.baf.Checked;
-		RuntimeSettings.AutotaskCreateNormalTickets = this.bah.Checked;
-		RuntimeSettings.AutotaskCreateLowTickets = this.bag.Checked;
+		RuntimeSettings.AutotaskUsername = this.autotaskUsernameTextBox.Text;
+		RuntimeSettings.AutotaskPassword = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
+		RuntimeSettings.AutotaskCreateCriticalTickets = this.autotaskCriticalTicketsCheckBox.Checked;
+		RuntimeSettings.AutotaskCreateElevatedTickets = this.autotaskElevatedTicketsCheckBox.Checked;
+		RuntimeSettings.AutotaskCreateNormalTickets = this.autotaskNormalTicketsCheckBox.Checked;
+		RuntimeSettings.AutotaskCreateLowTickets = this.autotaskLowTicketsCheckBox.Checked;
 	}
 
-	private void cjz(object sender, EventArgs e)
+	private void OnAutotaskTestConnection(object sender, EventArgs e)
 	{
 		try
 		{
@@ -530,7 +530,7 @@ public sealed partial class MonitorSettingsForm : Form
 			Account account;
 			try
 			{
-				account = (Account)this.bfj.SelectedItem;
+				account = (Account)this.autotaskAccountComboBox.SelectedItem;
 			}
 			catch
 			{
@@ -539,32 +539,32 @@ public sealed partial class MonitorSettingsForm : Form
 			Queue queue;
 			try
 			{
-				queue = (Queue)this.bfk.SelectedItem;
+				queue = (Queue)this.autotaskQueueComboBox.SelectedItem;
 			}
 			catch
 			{
 				throw new Exception("Specify an Autotask ticket queue before performing this operation.");
 			}
-			bool flag = string.IsNullOrWhiteSpace(this.byh.Text);
+			bool flag = string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text);
 			if (flag)
 			{
 				throw new Exception("Specify an Autotask username before performing this operation.");
 			}
-			string secureText = SecureTextBox.GetSecureText(this.bus.SecureText);
+			string secureText = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
 			bool flag2 = string.IsNullOrWhiteSpace(secureText);
 			if (flag2)
 			{
 				throw new Exception("Specify an Autotask password before performing this operation.");
 			}
-			this.cav("Testing connection to Autotask...");
-			AutotaskManager autotaskManager = new AutotaskManager(RuntimeSettings.ProxySettings, this.bty.Checked);
+			this.ShowStatus("Testing connection to Autotask...");
+			AutotaskManager autotaskManager = new AutotaskManager(RuntimeSettings.ProxySettings, this.useSystemProxyCheckBox.Checked);
 			autotaskManager.AccountId = account.Id;
 			autotaskManager.QueueId = queue.Id;
-			autotaskManager.Username = this.byh.Text;
+			autotaskManager.Username = this.autotaskUsernameTextBox.Text;
 			autotaskManager.Password = secureText;
-			syncRun.ckx = autotaskManager;
-			syncRun.cky = null;
-			Action action = new Action(syncRun.ckz);
+			syncRun.Manager = autotaskManager;
+			syncRun.Error = null;
+			Action action = new Action(syncRun.Run);
 			// The connection test runs on a thread-pool thread so the wait below can be bounded at
 			// 15 seconds. On timeout the test keeps running in the background and may still write
 			// its result later.
@@ -576,17 +576,17 @@ public sealed partial class MonitorSettingsForm : Form
 			}
 			// The worker reports failure through this field rather than by throwing, because an
 			// exception on the thread-pool thread would never reach this handler.
-			bool flag4 = syncRun.cky != null;
+			bool flag4 = syncRun.Error != null;
 			if (flag4)
 			{
-				throw syncRun.cky;
+				throw syncRun.Error;
 			}
 			MessageBox.Show("Autotask connection success.", "Autotask", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 		catch (Exception ex2)
 		{
-			// This handler and the finally block both call ccy, so on failure it runs twice.
-			this.ccy();
+			// This handler and the finally block both call ClearStatus, so on failure it runs twice.
+			this.ClearStatus();
 			string text = ex2.Message;
 			try
 			{
@@ -614,44 +614,44 @@ public sealed partial class MonitorSettingsForm : Form
 		}
 		finally
 		{
-			this.ccy();
+			this.ClearStatus();
 		}
 	}
 
-	private void cka(object sender, EventArgs e)
+	private void OnEnableAutotaskChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.ban.Checked;
-		this.bfj.Enabled = @checked;
-		this.bfk.Enabled = @checked;
-		this.byh.Enabled = @checked;
-		this.bus.Enabled = @checked;
-		this.awn.Enabled = @checked;
-		this.bae.Enabled = @checked;
-		this.baf.Enabled = @checked;
-		this.bah.Enabled = @checked;
-		this.bag.Enabled = @checked;
-		this.cbi();
+		bool @checked = this.enableAutotaskCheckBox.Checked;
+		this.autotaskAccountComboBox.Enabled = @checked;
+		this.autotaskQueueComboBox.Enabled = @checked;
+		this.autotaskUsernameTextBox.Enabled = @checked;
+		this.autotaskPasswordTextBox.Enabled = @checked;
+		this.autotaskTestConnectionButton.Enabled = @checked;
+		this.autotaskCriticalTicketsCheckBox.Enabled = @checked;
+		this.autotaskElevatedTicketsCheckBox.Enabled = @checked;
+		this.autotaskNormalTicketsCheckBox.Enabled = @checked;
+		this.autotaskLowTicketsCheckBox.Enabled = @checked;
+		this.MarkChanged();
 	}
 
-	private void ckb(object sender, EventArgs e)
+	private void OnAutotaskAccountDropDown(object sender, EventArgs e)
 	{
 		try
 		{
-			bool flag = string.IsNullOrWhiteSpace(this.byh.Text);
+			bool flag = string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text);
 			if (flag)
 			{
 				throw new Exception("Specify an Autotask username before performing this operation.");
 			}
-			string secureText = SecureTextBox.GetSecureText(this.bus.SecureText);
+			string secureText = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
 			bool flag2 = string.IsNullOrWhiteSpace(secureText);
 			if (flag2)
 			{
 				throw new Exception("Specify an Autotask password before performing this operation.");
 			}
-			int count = this.bfj.Items.Count;
+			int count = this.autotaskAccountComboBox.Items.Count;
 			if (count == 0)
 			{
-				this.cfy();
+				this.LoadAutotaskAccounts();
 			}
 			else
 			{
@@ -660,26 +660,26 @@ public sealed partial class MonitorSettingsForm : Form
 				{
 					try
 					{
-						Account account = (Account)this.bfj.Items[0];
+						Account account = (Account)this.autotaskAccountComboBox.Items[0];
 						// A single item tagged "CURRENT" is the placeholder from loading, so the
 						// real list is fetched. Any other non-empty list is kept so the fetch is
 						// not repeated.
 						bool flag4 = account.Tag != null && account.Tag.ToString() == "CURRENT";
 						if (flag4)
 						{
-							this.cfy();
+							this.LoadAutotaskAccounts();
 						}
 					}
 					catch
 					{
-						this.cfy();
+						this.LoadAutotaskAccounts();
 					}
 				}
 			}
 		}
 		catch (Exception ex)
 		{
-			this.ccy();
+			this.ClearStatus();
 			string text = ex.Message;
 			try
 			{
@@ -702,9 +702,9 @@ public sealed partial class MonitorSettingsForm : Form
 		}
 	}
 
-	private void cfy()
+	private void LoadAutotaskAccounts()
 	{
-		this.cav("Retrieving Autotask accounts...");
+		this.ShowStatus("Retrieving Autotask accounts...");
 		try
 		{
 			Account? account = null;
@@ -713,16 +713,16 @@ public sealed partial class MonitorSettingsForm : Form
 				// Remembers the current selection so it can be selected again after the list is
 				// refreshed. An empty selection makes the cast throw, and the previous value stays
 				// null.
-				account = new Account?((Account)this.bfj.SelectedItem);
+				account = new Account?((Account)this.autotaskAccountComboBox.SelectedItem);
 			}
 			catch
 			{
 			}
-			AutotaskManager autotaskManager = new AutotaskManager(RuntimeSettings.ProxySettings, this.bty.Checked);
-			autotaskManager.Username = this.byh.Text;
-			autotaskManager.Password = SecureTextBox.GetSecureText(this.bus.SecureText);
+			AutotaskManager autotaskManager = new AutotaskManager(RuntimeSettings.ProxySettings, this.useSystemProxyCheckBox.Checked);
+			autotaskManager.Username = this.autotaskUsernameTextBox.Text;
+			autotaskManager.Password = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
 			ICollection<Account> accounts = autotaskManager.GetAccounts();
-			this.bfj.Items.Clear();
+			this.autotaskAccountComboBox.Items.Clear();
 			int num = 0;
 			int num2 = -1;
 			bool flag = accounts != null && accounts.Count > 0;
@@ -730,7 +730,7 @@ public sealed partial class MonitorSettingsForm : Form
 			{
 				foreach (Account account2 in accounts)
 				{
-					this.bfj.Items.Add(account2);
+					this.autotaskAccountComboBox.Items.Add(account2);
 					bool flag2 = account != null && account2.Id == account.Value.Id;
 					if (flag2)
 					{
@@ -740,34 +740,34 @@ public sealed partial class MonitorSettingsForm : Form
 				}
 				// If the earlier account is no longer in the result, index -1 leaves nothing
 				// selected. An empty result leaves the list cleared.
-				this.bfj.SelectedIndex = num2;
+				this.autotaskAccountComboBox.SelectedIndex = num2;
 			}
 		}
 		finally
 		{
-			this.ccy();
+			this.ClearStatus();
 		}
 	}
 
-	private void ckc(object sender, EventArgs e)
+	private void OnAutotaskQueueDropDown(object sender, EventArgs e)
 	{
 		try
 		{
-			bool flag = string.IsNullOrWhiteSpace(this.byh.Text);
+			bool flag = string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text);
 			if (flag)
 			{
 				throw new Exception("Specify an Autotask username before performing this operation.");
 			}
-			string secureText = SecureTextBox.GetSecureText(this.bus.SecureText);
+			string secureText = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
 			bool flag2 = string.IsNullOrWhiteSpace(secureText);
 			if (flag2)
 			{
 				throw new Exception("Specify an Autotask password before performing this operation.");
 			}
-			int count = this.bfk.Items.Count;
+			int count = this.autotaskQueueComboBox.Items.Count;
 			if (count == 0)
 			{
-				this.cfz();
+				this.LoadAutotaskQueues();
 			}
 			else
 			{
@@ -777,22 +777,22 @@ public sealed partial class MonitorSettingsForm : Form
 					try
 					{
 						// A null Tag throws here, and the catch then fetches the list as well.
-						bool flag4 = ((Queue)this.bfk.Items[0]).Tag.ToString() == "CURRENT";
+						bool flag4 = ((Queue)this.autotaskQueueComboBox.Items[0]).Tag.ToString() == "CURRENT";
 						if (flag4)
 						{
-							this.cfz();
+							this.LoadAutotaskQueues();
 						}
 					}
 					catch
 					{
-						this.cfz();
+						this.LoadAutotaskQueues();
 					}
 				}
 			}
 		}
 		catch (Exception ex)
 		{
-			this.ccy();
+			this.ClearStatus();
 			string text = ex.Message;
 			try
 			{
@@ -815,24 +815,24 @@ public sealed partial class MonitorSettingsForm : Form
 		}
 	}
 
-	private void cfz()
+	private void LoadAutotaskQueues()
 	{
-		this.cav("Retrieving Autotask queues...");
+		this.ShowStatus("Retrieving Autotask queues...");
 		try
 		{
 			Queue? queue = null;
 			try
 			{
-				queue = new Queue?((Queue)this.bfk.SelectedItem);
+				queue = new Queue?((Queue)this.autotaskQueueComboBox.SelectedItem);
 			}
 			catch
 			{
 			}
-			AutotaskManager autotaskManager = new AutotaskManager(RuntimeSettings.ProxySettings, this.bty.Checked);
-			autotaskManager.Username = this.byh.Text;
-			autotaskManager.Password = SecureTextBox.GetSecureText(this.bus.SecureText);
+			AutotaskManager autotaskManager = new AutotaskManager(RuntimeSettings.ProxySettings, this.useSystemProxyCheckBox.Checked);
+			autotaskManager.Username = this.autotaskUsernameTextBox.Text;
+			autotaskManager.Password = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
 			ICollection<Queue> queues = autotaskManager.GetQueues();
-			this.bfk.Items.Clear();
+			this.autotaskQueueComboBox.Items.Clear();
 			int num = 0;
 			int num2 = -1;
 			bool flag = queues != null && queues.Count > 0;
@@ -840,7 +840,7 @@ public sealed partial class MonitorSettingsForm : Form
 			{
 				foreach (Queue queue2 in queues)
 				{
-					this.bfk.Items.Add(queue2);
+					this.autotaskQueueComboBox.Items.Add(queue2);
 					bool flag2 = queue != null && queue2.Id == queue.Value.Id;
 					if (flag2)
 					{
@@ -849,95 +849,95 @@ public sealed partial class MonitorSettingsForm : Form
 					num++;
 				}
 				// Same as for accounts: -1 clears the selection when the earlier queue is gone.
-				this.bfk.SelectedIndex = num2;
+				this.autotaskQueueComboBox.SelectedIndex = num2;
 			}
 		}
 		finally
 		{
-			this.ccy();
+			this.ClearStatus();
 		}
 	}
 
-	private void cga()
+	private void LoadStorageCraftSettings()
 	{
 		bool monitorStorageCraft = RuntimeSettings.MonitorStorageCraft;
 		if (!monitorStorageCraft)
 		{
-			bool flag = this.bvd.TabPages.Contains(this.bxx);
+			bool flag = this.tabControl.TabPages.Contains(this.storageCraftTabPage);
 			if (flag)
 			{
-				this.bvd.TabPages.Remove(this.bxx);
+				this.tabControl.TabPages.Remove(this.storageCraftTabPage);
 			}
 		}
-		this.bci.Checked = monitorStorageCraft;
-		this.bed.Checked = RuntimeSettings.SendNotificationOnStorageCraftFailedBackups;
-		this.bef.Checked = RuntimeSettings.SendNotificationOnStorageCraftSuccessfulBackups;
-		this.bee.Checked = RuntimeSettings.SendNotificationOnStorageCraftLicenseExpiration;
-		this.btm.SetPriority(RuntimeSettings.PrioritySendNotificationOnStorageCraftFailedBackups);
-		this.bto.SetPriority(RuntimeSettings.PrioritySendNotificationOnStorageCraftSuccessfulBackups);
-		this.btn.SetPriority(RuntimeSettings.PrioritySendNotificationOnStorageCraftLicenseExpiration);
-		this.brk.Value = RuntimeSettings.StorageCraftLicenseExpirationThreshold;
+		this.monitorStorageCraftCheckBox.Checked = monitorStorageCraft;
+		this.storageCraftFailedBackupsCheckBox.Checked = RuntimeSettings.SendNotificationOnStorageCraftFailedBackups;
+		this.storageCraftSuccessfulBackupsCheckBox.Checked = RuntimeSettings.SendNotificationOnStorageCraftSuccessfulBackups;
+		this.storageCraftLicenseExpirationCheckBox.Checked = RuntimeSettings.SendNotificationOnStorageCraftLicenseExpiration;
+		this.storageCraftFailedBackupsPriorityComboBox.SetPriority(RuntimeSettings.PrioritySendNotificationOnStorageCraftFailedBackups);
+		this.storageCraftSuccessfulBackupsPriorityComboBox.SetPriority(RuntimeSettings.PrioritySendNotificationOnStorageCraftSuccessfulBackups);
+		this.storageCraftLicenseExpirationPriorityComboBox.SetPriority(RuntimeSettings.PrioritySendNotificationOnStorageCraftLicenseExpiration);
+		this.storageCraftLicenseExpirationThresholdNumericUpDown.Value = RuntimeSettings.StorageCraftLicenseExpirationThreshold;
 	}
 
-	private void cgb()
+	private void SaveStorageCraftSettings()
 	{
-		RuntimeSettings.MonitorStorageCraft = this.bci.Checked;
-		RuntimeSettings.SendNotificationOnStorageCraftFailedBackups = this.bed.Checked;
-		RuntimeSettings.SendNotificationOnStorageCraftSuccessfulBackups = this.bef.Checked;
-		RuntimeSettings.SendNotificationOnStorageCraftLicenseExpiration = this.bee.Checked;
-		RuntimeSettings.PrioritySendNotificationOnStorageCraftFailedBackups = this.btm.GetPriority();
-		RuntimeSettings.PrioritySendNotificationOnStorageCraftSuccessfulBackups = this.bto.GetPriority();
-		RuntimeSettings.PrioritySendNotificationOnStorageCraftLicenseExpiration = this.btn.GetPriority();
-		RuntimeSettings.StorageCraftLicenseExpirationThreshold = (int)this.brk.Value;
+		RuntimeSettings.MonitorStorageCraft = this.monitorStorageCraftCheckBox.Checked;
+		RuntimeSettings.SendNotificationOnStorageCraftFailedBackups = this.storageCraftFailedBackupsCheckBox.Checked;
+		RuntimeSettings.SendNotificationOnStorageCraftSuccessfulBackups = this.storageCraftSuccessfulBackupsCheckBox.Checked;
+		RuntimeSettings.SendNotificationOnStorageCraftLicenseExpiration = this.storageCraftLicenseExpirationCheckBox.Checked;
+		RuntimeSettings.PrioritySendNotificationOnStorageCraftFailedBackups = this.storageCraftFailedBackupsPriorityComboBox.GetPriority();
+		RuntimeSettings.PrioritySendNotificationOnStorageCraftSuccessfulBackups = this.storageCraftSuccessfulBackupsPriorityComboBox.GetPriority();
+		RuntimeSettings.PrioritySendNotificationOnStorageCraftLicenseExpiration = this.storageCraftLicenseExpirationPriorityComboBox.GetPriority();
+		RuntimeSettings.StorageCraftLicenseExpirationThreshold = (int)this.storageCraftLicenseExpirationThresholdNumericUpDown.Value;
 	}
 
-	private void ckd(object sender, EventArgs e)
+	private void OnMonitorStorageCraftChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.bci.Checked;
+		bool @checked = this.monitorStorageCraftCheckBox.Checked;
 		if (@checked)
 		{
-			// The same rule as the other monitoring toggles: skipped while avt is set, and the box
+			// The same rule as the other monitoring toggles: skipped while loadingSettings is set, and the box
 			// is unticked if the module is not installed.
-			bool flag = !this.avt && !this.cat(ServerModuleType.StorageCraft, "modules", null);
+			bool flag = !this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.StorageCraft, "modules", null);
 			if (flag)
 			{
-				this.bci.Checked = false;
+				this.monitorStorageCraftCheckBox.Checked = false;
 				return;
 			}
 		}
 		else
 		{
-			this.bed.Checked = false;
-			this.bef.Checked = false;
-			this.bee.Checked = false;
+			this.storageCraftFailedBackupsCheckBox.Checked = false;
+			this.storageCraftSuccessfulBackupsCheckBox.Checked = false;
+			this.storageCraftLicenseExpirationCheckBox.Checked = false;
 		}
-		this.bed.Enabled = @checked;
-		this.bef.Enabled = @checked;
-		this.bee.Enabled = @checked;
-		this.cbi();
+		this.storageCraftFailedBackupsCheckBox.Enabled = @checked;
+		this.storageCraftSuccessfulBackupsCheckBox.Enabled = @checked;
+		this.storageCraftLicenseExpirationCheckBox.Enabled = @checked;
+		this.MarkChanged();
 	}
 
-	private void cke(object sender, EventArgs e)
+	private void OnStorageCraftFailedBackupsChanged(object sender, EventArgs e)
 	{
-		this.btm.Enabled = this.bed.Checked;
-		this.cbi();
+		this.storageCraftFailedBackupsPriorityComboBox.Enabled = this.storageCraftFailedBackupsCheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void ckf(object sender, EventArgs e)
+	private void OnStorageCraftSuccessfulBackupsChanged(object sender, EventArgs e)
 	{
-		this.bto.Enabled = this.bef.Checked;
-		this.cbi();
+		this.storageCraftSuccessfulBackupsPriorityComboBox.Enabled = this.storageCraftSuccessfulBackupsCheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void ckg(object sender, EventArgs e)
+	private void OnStorageCraftLicenseExpirationChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.bee.Checked;
-		this.btn.Enabled = @checked;
-		this.brk.Enabled = @checked;
-		this.cbi();
+		bool @checked = this.storageCraftLicenseExpirationCheckBox.Checked;
+		this.storageCraftLicenseExpirationPriorityComboBox.Enabled = @checked;
+		this.storageCraftLicenseExpirationThresholdNumericUpDown.Enabled = @checked;
+		this.MarkChanged();
 	}
 
-	private string cwp()
+	private string GetCustomServerAddress()
 	{
 		string customServerAddress = RuntimeSettings.CustomServerAddress;
 		bool flag = string.IsNullOrWhiteSpace(customServerAddress);
@@ -969,62 +969,62 @@ public sealed partial class MonitorSettingsForm : Form
 		return result;
 	}
 
-	private void cgc()
+	private void LoadWSUSSettings()
 	{
 		bool monitorWSUS = RuntimeSettings.MonitorWSUS;
-		this.bcl.Checked = monitorWSUS;
-		this.bfd.Checked = RuntimeSettings.WSUSIncludeDownstreamComputers;
-		this.bei.Checked = RuntimeSettings.SendNotificationOnWSUSSynchronization;
-		this.btu.SetPriority(RuntimeSettings.PrioritySendNotificationOnWSUSSynchronization);
+		this.monitorWSUSCheckBox.Checked = monitorWSUS;
+		this.wsusIncludeDownstreamComputersCheckBox.Checked = RuntimeSettings.WSUSIncludeDownstreamComputers;
+		this.wsusSynchronizationCheckBox.Checked = RuntimeSettings.SendNotificationOnWSUSSynchronization;
+		this.wsusSynchronizationPriorityComboBox.SetPriority(RuntimeSettings.PrioritySendNotificationOnWSUSSynchronization);
 	}
 
-	private void cgd()
+	private void SaveWSUSSettings()
 	{
-		RuntimeSettings.MonitorWSUS = this.bcl.Checked;
-		RuntimeSettings.WSUSIncludeDownstreamComputers = this.bfd.Checked;
-		RuntimeSettings.SendNotificationOnWSUSSynchronization = this.bei.Checked;
-		RuntimeSettings.PrioritySendNotificationOnWSUSSynchronization = this.btu.GetPriority();
+		RuntimeSettings.MonitorWSUS = this.monitorWSUSCheckBox.Checked;
+		RuntimeSettings.WSUSIncludeDownstreamComputers = this.wsusIncludeDownstreamComputersCheckBox.Checked;
+		RuntimeSettings.SendNotificationOnWSUSSynchronization = this.wsusSynchronizationCheckBox.Checked;
+		RuntimeSettings.PrioritySendNotificationOnWSUSSynchronization = this.wsusSynchronizationPriorityComboBox.GetPriority();
 	}
 
-	private void ckh(object sender, EventArgs e)
+	private void OnMonitorWSUSChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.bcl.Checked;
+		bool @checked = this.monitorWSUSCheckBox.Checked;
 		if (@checked)
 		{
-			// Here a failed module check also hides bjg, because the early return skips the
+			// Here a failed module check also hides wsusSettingsLabel, because the early return skips the
 			// visibility update below.
-			bool flag = !this.avt && !this.cat(ServerModuleType.WSUS, "modules", null);
+			bool flag = !this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.WSUS, "modules", null);
 			if (flag)
 			{
-				this.bcl.Checked = false;
-				this.bjg.Visible = false;
+				this.monitorWSUSCheckBox.Checked = false;
+				this.wsusSettingsLabel.Visible = false;
 				return;
 			}
 		}
 		else
 		{
-			this.bei.Checked = false;
+			this.wsusSynchronizationCheckBox.Checked = false;
 		}
-		this.bei.Enabled = @checked;
-		this.bjg.Visible = @checked;
-		this.cbi();
+		this.wsusSynchronizationCheckBox.Enabled = @checked;
+		this.wsusSettingsLabel.Visible = @checked;
+		this.MarkChanged();
 	}
 
-	private void cki(object sender, EventArgs e)
+	private void OnWSUSSynchronizationChanged(object sender, EventArgs e)
 	{
-		this.btu.Enabled = this.bei.Checked;
-		this.cbi();
+		this.wsusSynchronizationPriorityComboBox.Enabled = this.wsusSynchronizationCheckBox.Checked;
+		this.MarkChanged();
 	}
 
-	private void ckj(object sender, EventArgs e)
+	private void OnCheckForUpdates(object sender, EventArgs e)
 	{
-		this.cav("Checking for updates...");
-		this.cxi(true);
-		this.ccy();
+		this.ShowStatus("Checking for updates...");
+		this.CheckForUpdates(true);
+		this.ClearStatus();
 	}
 
-	private void ckk(object sender, EventArgs e)
+	private void OnDownloadNewestVersion(object sender, EventArgs e)
 	{
-		this.cge();
+		this.DownloadNewestVersion();
 	}
 }

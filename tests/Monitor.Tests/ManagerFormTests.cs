@@ -162,12 +162,12 @@ namespace Monitor.Tests
                 using (new VendorServerStandIn("http://127.0.0.1:" + port + "/", packages, "2024050101"))
                 using (var form = new MonitorSettingsForm())
                 {
-                    MethodInfo cxp = typeof(MonitorSettingsForm).GetMethod("cxp", BindingFlags.NonPublic | BindingFlags.Instance);
-                    var info = (ServerModuleInfo)cxp.Invoke(form, new object[] { 5 });
+                    MethodInfo getServerModuleInfo = typeof(MonitorSettingsForm).GetMethod("GetServerModuleInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var info = (ServerModuleInfo)getServerModuleInfo.Invoke(form, new object[] { 5 });
 
                     Assert.Equal("1.4.0", info.Version);
                     Assert.Equal("http://127.0.0.1:" + port + "/packages/5_1.4.0.zip", info.DownloadUrl);
-                    Assert.Null(cxp.Invoke(form, new object[] { 2 }));
+                    Assert.Null(getServerModuleInfo.Invoke(form, new object[] { 2 }));
                 }
             });
 
