@@ -126,8 +126,8 @@ public sealed partial class MonitorSettingsForm : Form
 				// Shortcuts named "Monitor 9 Manager.lnk" or starting with the old product prefix
 				// are replaced by "Monitor Manager.lnk". With overwrite on, later matches in the
 				// same folder replace earlier ones.
-				bool flag = file.Name.Equals("Monitor 9 Manager.lnk") || file.Name.StartsWith("RMM Software - PCMonitor Manager");
-				if (flag && !string.IsNullOrWhiteSpace(file.DirectoryName))
+				bool isOldShortcut = file.Name.Equals("Monitor 9 Manager.lnk") || file.Name.StartsWith("RMM Software - PCMonitor Manager");
+				if (isOldShortcut && !string.IsNullOrWhiteSpace(file.DirectoryName))
 				{
 					// The file is copied and then the original deleted, rather than moved, so an
 					// existing "Monitor Manager.lnk" is overwritten instead of making the move
@@ -148,8 +148,7 @@ public sealed partial class MonitorSettingsForm : Form
 		// The tab is removed when monitoring is off, so the user cannot reach its settings.
 		if (!monitorERA)
 		{
-			bool flag = this.tabControl.TabPages.Contains(this.eraTabPage);
-			if (flag)
+			if (this.tabControl.TabPages.Contains(this.eraTabPage))
 			{
 				this.tabControl.TabPages.Remove(this.eraTabPage);
 			}
@@ -184,22 +183,21 @@ public sealed partial class MonitorSettingsForm : Form
 
 	private void OnMonitorERAChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.monitorERACheckBox.Checked;
-		if (@checked)
+		bool isChecked = this.monitorERACheckBox.Checked;
+		if (isChecked)
 		{
-			// The module check is skipped while loadingSettings is set, so loading saved settings does not
-			// prompt for downloads. A declined or failed download unticks the box and returns
-			// before the dependent controls are enabled.
-			bool flag = !this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.ERA, "modules", null);
-			if (flag)
+			// The module check is skipped while loadingSettings is set, so loading saved settings
+			// does not prompt for downloads. A declined or failed download unticks the box and
+			// returns before the dependent controls are enabled.
+			if (!this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.ERA, "modules", null))
 			{
 				this.monitorERACheckBox.Checked = false;
 				return;
 			}
 		}
-		this.eraSettingsLabel.Visible = @checked;
-		this.eraClientThreatCheckBox.Enabled = @checked;
-		if (!@checked)
+		this.eraSettingsLabel.Visible = isChecked;
+		this.eraClientThreatCheckBox.Enabled = isChecked;
+		if (!isChecked)
 		{
 			this.eraClientThreatCheckBox.Checked = false;
 		}
@@ -208,19 +206,16 @@ public sealed partial class MonitorSettingsForm : Form
 
 	private void OnERATestConnection(object sender, EventArgs e)
 	{
-		bool flag = !this.EnsureModuleInstalled(ServerModuleType.ERA, "modules", null);
-		if (!flag)
+		if (this.EnsureModuleInstalled(ServerModuleType.ERA, "modules", null))
 		{
 			this.ShowStatus("Testing connection to ESET Remote Administrator server...");
 			try
 			{
-				ERAManager eramanager = new ERAManager(this.eraServerNameTextBox.Text, this.eraWindowsAuthenticationCheckBox.Checked ? (this.eraDomainTextBox.Text + "\\" + this.eraUsernameTextBox.Text) : this.eraUsernameTextBox.Text, SecureTextBox.GetSecureText(this.eraPasswordTextBox.SecureText), (int)this.eraPortNumericUpDown.Value, this.eraWindowsAuthenticationCheckBox.Checked);
-				ERAOverview overview = eramanager.GetOverview();
-				bool isError = overview.IsError;
-				if (isError)
+				ERAManager eraManager = new ERAManager(this.eraServerNameTextBox.Text, this.eraWindowsAuthenticationCheckBox.Checked ? (this.eraDomainTextBox.Text + "\\" + this.eraUsernameTextBox.Text) : this.eraUsernameTextBox.Text, SecureTextBox.GetSecureText(this.eraPasswordTextBox.SecureText), (int)this.eraPortNumericUpDown.Value, this.eraWindowsAuthenticationCheckBox.Checked);
+				ERAOverview overview = eraManager.GetOverview();
+				if (overview.IsError)
 				{
-					bool flag2 = string.IsNullOrWhiteSpace(overview.ErrorMessage);
-					if (flag2)
+					if (string.IsNullOrWhiteSpace(overview.ErrorMessage))
 					{
 						// An error with no message of its own gets a generic text, so the dialog
 						// is never blank.
@@ -255,21 +250,19 @@ public sealed partial class MonitorSettingsForm : Form
 
 	private void OnRemoteDesktopChanged(object sender, EventArgs e)
 	{
-		// Does nothing while loadingLabel is visible or loadingSettings is set, so setting the box from code does not
-		// run the conflict prompt or the module download.
-		bool flag = this.loadingLabel.Visible || this.loadingSettings;
-		if (!flag)
+		// Does nothing while loadingLabel is visible or loadingSettings is set, so setting the box
+		// from code does not run the conflict prompt or the module download.
+		if (!this.loadingLabel.Visible && !this.loadingSettings)
 		{
-			bool @checked = this.remoteDesktopCheckBox.Checked;
-			if (@checked)
+			bool isChecked = this.remoteDesktopCheckBox.Checked;
+			if (isChecked)
 			{
-				bool checked2 = this.remoteControlCheckBox.Checked;
-				if (checked2)
+				if (this.remoteControlCheckBox.Checked)
 				{
 					// Remote Control and Remote Desktop are mutually exclusive. Answering No
-					// unticks Remote Desktop again, whose handler then runs UpdateRemoteDesktopControls.
-					bool flag2 = MessageBox.Show("Remote Control and Remote Desktop both add remote functionality to the server and can't be used at the same time.\r\n\r\nRemote Control will be disabled to enable Remote Desktop. Do you wish to continue?", "Autotask", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-					if (!flag2)
+					// unticks Remote Desktop again, whose handler then runs
+					// UpdateRemoteDesktopControls.
+					if (MessageBox.Show("Remote Control and Remote Desktop both add remote functionality to the server and can't be used at the same time.\r\n\r\nRemote Control will be disabled to enable Remote Desktop. Do you wish to continue?", "Autotask", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 					{
 						this.remoteDesktopCheckBox.Checked = false;
 						return;
@@ -279,8 +272,7 @@ public sealed partial class MonitorSettingsForm : Form
 				}
 				try
 				{
-					bool flag3 = !this.EnsureModuleInstalled(ServerModuleType.RemoteDesktopAgent, "Remote Desktop", null);
-					if (flag3)
+					if (!this.EnsureModuleInstalled(ServerModuleType.RemoteDesktopAgent, "Remote Desktop", null))
 					{
 						this.remoteDesktopCheckBox.Checked = false;
 						return;
@@ -288,8 +280,7 @@ public sealed partial class MonitorSettingsForm : Form
 					// The Remote Control agent is an extra download, offered only when RCV2 is
 					// supported. Its result is ignored, so declining it still leaves Remote
 					// Desktop enabled.
-					bool flag4 = DataFactory.IsRCV2Supported();
-					if (flag4)
+					if (DataFactory.IsRCV2Supported())
 					{
 						this.EnsureModuleInstalled(ServerModuleType.RemoteControlAgent, "Remote Desktop", null);
 					}
@@ -316,11 +307,11 @@ public sealed partial class MonitorSettingsForm : Form
 
 	private void UpdateRemoteDesktopControls()
 	{
-		bool @checked = this.remoteDesktopCheckBox.Checked;
-		this.remoteDesktopPanel.Visible = @checked;
+		bool isChecked = this.remoteDesktopCheckBox.Checked;
+		this.remoteDesktopPanel.Visible = isChecked;
 		// Only a fully Checked state enables these fields. Indeterminate counts as off.
-		bool flag = this.askPermissionCheckBox.CheckState == CheckState.Checked;
-		this.allowOnTimeoutCheckBox.Enabled = (this.showStartNotificationCheckBox.Enabled = flag);
+		bool permissionAsked = this.askPermissionCheckBox.CheckState == CheckState.Checked;
+		this.allowOnTimeoutCheckBox.Enabled = this.showStartNotificationCheckBox.Enabled = permissionAsked;
 	}
 
 	private void OnAskPermissionChanged(object sender, EventArgs e)
@@ -339,15 +330,15 @@ public sealed partial class MonitorSettingsForm : Form
 		{
 			ProxySettings = this.GetProxySettings(),
 			UseDefaultProxy = this.useSystemProxyCheckBox.Checked,
-			OnDemandServerModuleVersionCache = new TimeSpan?(TimeSpan.FromHours(12.0)),
+			OnDemandServerModuleVersionCache = TimeSpan.FromHours(12.0),
 			GetServerModuleVersionOnDemand = true,
-			GetServerModuleInfoFunc = new Func<int, ServerModuleInfo>(this.GetServerModuleInfo),
+			GetServerModuleInfoFunc = this.GetServerModuleInfo,
 			GetInstalledServerModules = (() => ModuleDownloadCallbacks.Instance.GetInstalledServerModules()),
 			SetInstalledServerModules = delegate(ICollection<InstalledServerModule> modules)
 			{
 				ModuleDownloadCallbacks.Instance.SetInstalledServerModules(modules);
 			},
-			InstalledServerModulesCache = new TimeSpan?(TimeSpan.FromSeconds(5.0)),
+			InstalledServerModulesCache = TimeSpan.FromSeconds(5.0),
 			ServerModuleConfigurations = LegacyModuleChecks.GetServerModuleConfigurations(),
 			IgnoreServerModuleStateCache = true
 		});
@@ -361,60 +352,49 @@ public sealed partial class MonitorSettingsForm : Form
 		{
 			ModuleDownloader moduleDownloader = this.CreateModuleDownloader();
 			string text = string.Format("The {0} module is required to setup this module.", moduleType.Name);
-			bool flag = moduleType.Equals(ServerModuleType.ERA);
-			if (flag)
+			if (moduleType.Equals(ServerModuleType.ERA))
 			{
 				text = "The ESET Remote Administrator module is required to configure ESET Remote Administrator monitoring on this server.";
 			}
-			bool flag2 = moduleType.Equals(ServerModuleType.LoginProvider);
-			if (flag2)
+			if (moduleType.Equals(ServerModuleType.LoginProvider))
 			{
 				text = "The Login Provider module is required to set up a Multi-Factor Authentication provider on this server.";
 			}
-			bool flag3 = moduleType.Equals(ServerModuleType.RemoteDesktopAgent) || moduleType.Equals(ServerModuleType.RemoteControlAgent);
-			if (flag3)
+			if (moduleType.Equals(ServerModuleType.RemoteDesktopAgent) || moduleType.Equals(ServerModuleType.RemoteControlAgent))
 			{
 				text = "The Remote Management module is required to support remote access on this server.";
 			}
-			bool flag4 = moduleType.Equals(ServerModuleType.StorageCraft);
-			if (flag4)
+			if (moduleType.Equals(ServerModuleType.StorageCraft))
 			{
 				text = "The StorageCraft module is required to configure StorageCraft monitoring on this server.";
 			}
-			bool flag5 = moduleType.Equals(ServerModuleType.WSUS);
-			if (flag5)
+			if (moduleType.Equals(ServerModuleType.WSUS))
 			{
 				text = "The WSUS module is required to configure WSUS synchronization monitoring on this server.";
 			}
-			bool flag6 = moduleDownloader.IsModuleInstalled(moduleType, true, false);
-			bool result2;
-			if (flag6)
+			if (moduleDownloader.IsModuleInstalled(moduleType, true, false))
 			{
-				result2 = true;
+				result = true;
 			}
 			else
 			{
 				// A Remote Control agent that the server does not offer counts as success, so the
 				// caller goes on without prompting the user.
-				bool flag7 = moduleType == ServerModuleType.RemoteControlAgent;
-				if (flag7)
+				if (moduleType == ServerModuleType.RemoteControlAgent)
 				{
-					bool flag8 = !moduleDownloader.IsModuleAvailable(ServerModuleType.RemoteControlAgent, null);
-					if (flag8)
+					if (!moduleDownloader.IsModuleAvailable(ServerModuleType.RemoteControlAgent, null))
 					{
 						return true;
 					}
 				}
-				string text2 = text + " Do you want to download it now?";
-				bool flag9 = !string.IsNullOrWhiteSpace(additionalText);
-				if (flag9)
+				string question = text + " Do you want to download it now?";
+				if (!string.IsNullOrWhiteSpace(additionalText))
 				{
-					text2 = text2 + Environment.NewLine + additionalText;
+					question = question + Environment.NewLine + additionalText;
 				}
-				bool flag10 = MessageBox.Show(text2, "Module Required", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes;
-				if (flag10)
+				if (MessageBox.Show(question, "Module Required", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 				{
-					result2 = false;
+					result = false;
 				}
 				else
 				{
@@ -424,10 +404,9 @@ public sealed partial class MonitorSettingsForm : Form
 					// Success is decided by checking the installation again after the dialog
 					// closes, not by the dialog result, so a cancelled or failed install returns
 					// false.
-					result2 = moduleDownloader.IsModuleInstalled(moduleType, true, false);
+					result = moduleDownloader.IsModuleInstalled(moduleType, true, false);
 				}
 			}
-			result = result2;
 		}
 		catch (Exception ex)
 		{
@@ -451,8 +430,7 @@ public sealed partial class MonitorSettingsForm : Form
 		this.enableAutotaskCheckBox.Checked = RuntimeSettings.EnableAutotask;
 		string autotaskAccountId = RuntimeSettings.AutotaskAccountId;
 		string autotaskAccountName = RuntimeSettings.AutotaskAccountName;
-		bool flag = !string.IsNullOrWhiteSpace(autotaskAccountId);
-		if (flag)
+		if (!string.IsNullOrWhiteSpace(autotaskAccountId))
 		{
 			this.autotaskAccountComboBox.Items.Clear();
 			// Only the saved id and name are loaded, without querying the service. The "CURRENT"
@@ -467,8 +445,7 @@ public sealed partial class MonitorSettingsForm : Form
 		}
 		string autotaskQueueId = RuntimeSettings.AutotaskQueueId;
 		string autotaskQueueName = RuntimeSettings.AutotaskQueueName;
-		bool flag2 = !string.IsNullOrWhiteSpace(autotaskQueueId);
-		if (flag2)
+		if (!string.IsNullOrWhiteSpace(autotaskQueueId))
 		{
 			this.autotaskQueueComboBox.Items.Clear();
 			this.autotaskQueueComboBox.Items.Add(new Queue(autotaskQueueId, autotaskQueueName ?? autotaskQueueId, "CURRENT"));
@@ -545,14 +522,12 @@ public sealed partial class MonitorSettingsForm : Form
 			{
 				throw new Exception("Specify an Autotask ticket queue before performing this operation.");
 			}
-			bool flag = string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text);
-			if (flag)
+			if (string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text))
 			{
 				throw new Exception("Specify an Autotask username before performing this operation.");
 			}
 			string secureText = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
-			bool flag2 = string.IsNullOrWhiteSpace(secureText);
-			if (flag2)
+			if (string.IsNullOrWhiteSpace(secureText))
 			{
 				throw new Exception("Specify an Autotask password before performing this operation.");
 			}
@@ -569,36 +544,32 @@ public sealed partial class MonitorSettingsForm : Form
 			// 15 seconds. On timeout the test keeps running in the background and may still write
 			// its result later.
 			IAsyncResult asyncResult = action.BeginInvoke(null, null);
-			bool flag3 = !asyncResult.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(15.0));
-			if (flag3)
+			if (!asyncResult.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(15.0)))
 			{
 				throw new Exception("The request to test the Autotask connection has timed out. Unable to verify your Autotask information.");
 			}
 			// The worker reports failure through this field rather than by throwing, because an
 			// exception on the thread-pool thread would never reach this handler.
-			bool flag4 = syncRun.Error != null;
-			if (flag4)
+			if (syncRun.Error != null)
 			{
 				throw syncRun.Error;
 			}
 			MessageBox.Show("Autotask connection success.", "Autotask", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
 			// This handler and the finally block both call ClearStatus, so on failure it runs twice.
 			this.ClearStatus();
-			string text = ex2.Message;
+			string text = ex.Message;
 			try
 			{
 				// Long service error messages are cut to their first 500 characters before the
 				// marker is looked for, so a marker past that point is never found.
-				bool flag5 = text.Length > 500;
-				if (flag5)
+				if (text.Length > 500)
 				{
 					text = text.Remove(500);
 				}
-				bool flag6 = text.Contains("[Message] =>");
-				if (flag6)
+				if (text.Contains("[Message] =>"))
 				{
 					// Cuts off everything up to the end of the marker, so the text keeps what follows
 					// it up to the next '>'. Any exception here, such as no '>' being left, is
@@ -620,16 +591,16 @@ public sealed partial class MonitorSettingsForm : Form
 
 	private void OnEnableAutotaskChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.enableAutotaskCheckBox.Checked;
-		this.autotaskAccountComboBox.Enabled = @checked;
-		this.autotaskQueueComboBox.Enabled = @checked;
-		this.autotaskUsernameTextBox.Enabled = @checked;
-		this.autotaskPasswordTextBox.Enabled = @checked;
-		this.autotaskTestConnectionButton.Enabled = @checked;
-		this.autotaskCriticalTicketsCheckBox.Enabled = @checked;
-		this.autotaskElevatedTicketsCheckBox.Enabled = @checked;
-		this.autotaskNormalTicketsCheckBox.Enabled = @checked;
-		this.autotaskLowTicketsCheckBox.Enabled = @checked;
+		bool isChecked = this.enableAutotaskCheckBox.Checked;
+		this.autotaskAccountComboBox.Enabled = isChecked;
+		this.autotaskQueueComboBox.Enabled = isChecked;
+		this.autotaskUsernameTextBox.Enabled = isChecked;
+		this.autotaskPasswordTextBox.Enabled = isChecked;
+		this.autotaskTestConnectionButton.Enabled = isChecked;
+		this.autotaskCriticalTicketsCheckBox.Enabled = isChecked;
+		this.autotaskElevatedTicketsCheckBox.Enabled = isChecked;
+		this.autotaskNormalTicketsCheckBox.Enabled = isChecked;
+		this.autotaskLowTicketsCheckBox.Enabled = isChecked;
 		this.MarkChanged();
 	}
 
@@ -637,14 +608,12 @@ public sealed partial class MonitorSettingsForm : Form
 	{
 		try
 		{
-			bool flag = string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text);
-			if (flag)
+			if (string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text))
 			{
 				throw new Exception("Specify an Autotask username before performing this operation.");
 			}
 			string secureText = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
-			bool flag2 = string.IsNullOrWhiteSpace(secureText);
-			if (flag2)
+			if (string.IsNullOrWhiteSpace(secureText))
 			{
 				throw new Exception("Specify an Autotask password before performing this operation.");
 			}
@@ -655,8 +624,7 @@ public sealed partial class MonitorSettingsForm : Form
 			}
 			else
 			{
-				bool flag3 = count == 1;
-				if (flag3)
+				if (count == 1)
 				{
 					try
 					{
@@ -664,8 +632,7 @@ public sealed partial class MonitorSettingsForm : Form
 						// A single item tagged "CURRENT" is the placeholder from loading, so the
 						// real list is fetched. Any other non-empty list is kept so the fetch is
 						// not repeated.
-						bool flag4 = account.Tag != null && account.Tag.ToString() == "CURRENT";
-						if (flag4)
+						if (account.Tag != null && account.Tag.ToString() == "CURRENT")
 						{
 							this.LoadAutotaskAccounts();
 						}
@@ -683,13 +650,11 @@ public sealed partial class MonitorSettingsForm : Form
 			string text = ex.Message;
 			try
 			{
-				bool flag5 = text.Length > 500;
-				if (flag5)
+				if (text.Length > 500)
 				{
 					text = text.Remove(500);
 				}
-				bool flag6 = text.Contains("[Message] =>");
-				if (flag6)
+				if (text.Contains("[Message] =>"))
 				{
 					text = text.Remove(0, text.IndexOf("[Message] =>") + 12);
 					text = text.Remove(text.IndexOf(">"));
@@ -707,13 +672,13 @@ public sealed partial class MonitorSettingsForm : Form
 		this.ShowStatus("Retrieving Autotask accounts...");
 		try
 		{
-			Account? account = null;
+			Account? selected = null;
 			try
 			{
 				// Remembers the current selection so it can be selected again after the list is
 				// refreshed. An empty selection makes the cast throw, and the previous value stays
 				// null.
-				account = new Account?((Account)this.autotaskAccountComboBox.SelectedItem);
+				selected = (Account)this.autotaskAccountComboBox.SelectedItem;
 			}
 			catch
 			{
@@ -723,24 +688,22 @@ public sealed partial class MonitorSettingsForm : Form
 			autotaskManager.Password = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
 			ICollection<Account> accounts = autotaskManager.GetAccounts();
 			this.autotaskAccountComboBox.Items.Clear();
-			int num = 0;
-			int num2 = -1;
-			bool flag = accounts != null && accounts.Count > 0;
-			if (flag)
+			int index = 0;
+			int selectedIndex = -1;
+			if (accounts != null && accounts.Count > 0)
 			{
-				foreach (Account account2 in accounts)
+				foreach (Account item in accounts)
 				{
-					this.autotaskAccountComboBox.Items.Add(account2);
-					bool flag2 = account != null && account2.Id == account.Value.Id;
-					if (flag2)
+					this.autotaskAccountComboBox.Items.Add(item);
+					if (selected != null && item.Id == selected.Value.Id)
 					{
-						num2 = num;
+						selectedIndex = index;
 					}
-					num++;
+					index++;
 				}
 				// If the earlier account is no longer in the result, index -1 leaves nothing
 				// selected. An empty result leaves the list cleared.
-				this.autotaskAccountComboBox.SelectedIndex = num2;
+				this.autotaskAccountComboBox.SelectedIndex = selectedIndex;
 			}
 		}
 		finally
@@ -753,14 +716,12 @@ public sealed partial class MonitorSettingsForm : Form
 	{
 		try
 		{
-			bool flag = string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text);
-			if (flag)
+			if (string.IsNullOrWhiteSpace(this.autotaskUsernameTextBox.Text))
 			{
 				throw new Exception("Specify an Autotask username before performing this operation.");
 			}
 			string secureText = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
-			bool flag2 = string.IsNullOrWhiteSpace(secureText);
-			if (flag2)
+			if (string.IsNullOrWhiteSpace(secureText))
 			{
 				throw new Exception("Specify an Autotask password before performing this operation.");
 			}
@@ -771,14 +732,12 @@ public sealed partial class MonitorSettingsForm : Form
 			}
 			else
 			{
-				bool flag3 = count == 1;
-				if (flag3)
+				if (count == 1)
 				{
 					try
 					{
 						// A null Tag throws here, and the catch then fetches the list as well.
-						bool flag4 = ((Queue)this.autotaskQueueComboBox.Items[0]).Tag.ToString() == "CURRENT";
-						if (flag4)
+						if (((Queue)this.autotaskQueueComboBox.Items[0]).Tag.ToString() == "CURRENT")
 						{
 							this.LoadAutotaskQueues();
 						}
@@ -796,13 +755,11 @@ public sealed partial class MonitorSettingsForm : Form
 			string text = ex.Message;
 			try
 			{
-				bool flag5 = text.Length > 500;
-				if (flag5)
+				if (text.Length > 500)
 				{
 					text = text.Remove(500);
 				}
-				bool flag6 = text.Contains("[Message] =>");
-				if (flag6)
+				if (text.Contains("[Message] =>"))
 				{
 					text = text.Remove(0, text.IndexOf("[Message] =>") + 12);
 					text = text.Remove(text.IndexOf(">"));
@@ -820,10 +777,10 @@ public sealed partial class MonitorSettingsForm : Form
 		this.ShowStatus("Retrieving Autotask queues...");
 		try
 		{
-			Queue? queue = null;
+			Queue? selected = null;
 			try
 			{
-				queue = new Queue?((Queue)this.autotaskQueueComboBox.SelectedItem);
+				selected = (Queue)this.autotaskQueueComboBox.SelectedItem;
 			}
 			catch
 			{
@@ -833,23 +790,21 @@ public sealed partial class MonitorSettingsForm : Form
 			autotaskManager.Password = SecureTextBox.GetSecureText(this.autotaskPasswordTextBox.SecureText);
 			ICollection<Queue> queues = autotaskManager.GetQueues();
 			this.autotaskQueueComboBox.Items.Clear();
-			int num = 0;
-			int num2 = -1;
-			bool flag = queues != null && queues.Count > 0;
-			if (flag)
+			int index = 0;
+			int selectedIndex = -1;
+			if (queues != null && queues.Count > 0)
 			{
-				foreach (Queue queue2 in queues)
+				foreach (Queue item in queues)
 				{
-					this.autotaskQueueComboBox.Items.Add(queue2);
-					bool flag2 = queue != null && queue2.Id == queue.Value.Id;
-					if (flag2)
+					this.autotaskQueueComboBox.Items.Add(item);
+					if (selected != null && item.Id == selected.Value.Id)
 					{
-						num2 = num;
+						selectedIndex = index;
 					}
-					num++;
+					index++;
 				}
 				// Same as for accounts: -1 clears the selection when the earlier queue is gone.
-				this.autotaskQueueComboBox.SelectedIndex = num2;
+				this.autotaskQueueComboBox.SelectedIndex = selectedIndex;
 			}
 		}
 		finally
@@ -863,8 +818,7 @@ public sealed partial class MonitorSettingsForm : Form
 		bool monitorStorageCraft = RuntimeSettings.MonitorStorageCraft;
 		if (!monitorStorageCraft)
 		{
-			bool flag = this.tabControl.TabPages.Contains(this.storageCraftTabPage);
-			if (flag)
+			if (this.tabControl.TabPages.Contains(this.storageCraftTabPage))
 			{
 				this.tabControl.TabPages.Remove(this.storageCraftTabPage);
 			}
@@ -893,13 +847,12 @@ public sealed partial class MonitorSettingsForm : Form
 
 	private void OnMonitorStorageCraftChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.monitorStorageCraftCheckBox.Checked;
-		if (@checked)
+		bool isChecked = this.monitorStorageCraftCheckBox.Checked;
+		if (isChecked)
 		{
-			// The same rule as the other monitoring toggles: skipped while loadingSettings is set, and the box
-			// is unticked if the module is not installed.
-			bool flag = !this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.StorageCraft, "modules", null);
-			if (flag)
+			// The same rule as the other monitoring toggles: skipped while loadingSettings is set,
+			// and the box is unticked if the module is not installed.
+			if (!this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.StorageCraft, "modules", null))
 			{
 				this.monitorStorageCraftCheckBox.Checked = false;
 				return;
@@ -911,9 +864,9 @@ public sealed partial class MonitorSettingsForm : Form
 			this.storageCraftSuccessfulBackupsCheckBox.Checked = false;
 			this.storageCraftLicenseExpirationCheckBox.Checked = false;
 		}
-		this.storageCraftFailedBackupsCheckBox.Enabled = @checked;
-		this.storageCraftSuccessfulBackupsCheckBox.Enabled = @checked;
-		this.storageCraftLicenseExpirationCheckBox.Enabled = @checked;
+		this.storageCraftFailedBackupsCheckBox.Enabled = isChecked;
+		this.storageCraftSuccessfulBackupsCheckBox.Enabled = isChecked;
+		this.storageCraftLicenseExpirationCheckBox.Enabled = isChecked;
 		this.MarkChanged();
 	}
 
@@ -931,36 +884,32 @@ public sealed partial class MonitorSettingsForm : Form
 
 	private void OnStorageCraftLicenseExpirationChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.storageCraftLicenseExpirationCheckBox.Checked;
-		this.storageCraftLicenseExpirationPriorityComboBox.Enabled = @checked;
-		this.storageCraftLicenseExpirationThresholdNumericUpDown.Enabled = @checked;
+		bool isChecked = this.storageCraftLicenseExpirationCheckBox.Checked;
+		this.storageCraftLicenseExpirationPriorityComboBox.Enabled = isChecked;
+		this.storageCraftLicenseExpirationThresholdNumericUpDown.Enabled = isChecked;
 		this.MarkChanged();
 	}
 
 	private string GetCustomServerAddress()
 	{
 		string customServerAddress = RuntimeSettings.CustomServerAddress;
-		bool flag = string.IsNullOrWhiteSpace(customServerAddress);
 		string result;
-		if (flag)
+		if (string.IsNullOrWhiteSpace(customServerAddress))
 		{
 			result = string.Empty;
 		}
 		else
 		{
 			customServerAddress = customServerAddress.ToLowerInvariant();
-			bool flag2 = customServerAddress.StartsWith("http://", StringComparison.InvariantCultureIgnoreCase);
-			if (flag2)
+			if (customServerAddress.StartsWith("http://", StringComparison.InvariantCultureIgnoreCase))
 			{
 				customServerAddress = customServerAddress.Replace("http://", string.Empty);
 			}
-			bool flag3 = customServerAddress.StartsWith("https://", StringComparison.InvariantCultureIgnoreCase);
-			if (flag3)
+			if (customServerAddress.StartsWith("https://", StringComparison.InvariantCultureIgnoreCase))
 			{
 				customServerAddress = customServerAddress.Replace("https://", string.Empty);
 			}
-			bool flag4 = customServerAddress.Contains("server.example");
-			if (flag4)
+			if (customServerAddress.Contains("server.example"))
 			{
 				customServerAddress = customServerAddress.Replace("server.example", string.Empty);
 			}
@@ -988,13 +937,12 @@ public sealed partial class MonitorSettingsForm : Form
 
 	private void OnMonitorWSUSChanged(object sender, EventArgs e)
 	{
-		bool @checked = this.monitorWSUSCheckBox.Checked;
-		if (@checked)
+		bool isChecked = this.monitorWSUSCheckBox.Checked;
+		if (isChecked)
 		{
-			// Here a failed module check also hides wsusSettingsLabel, because the early return skips the
-			// visibility update below.
-			bool flag = !this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.WSUS, "modules", null);
-			if (flag)
+			// Here a failed module check also hides wsusSettingsLabel, because the early return
+			// skips the visibility update below.
+			if (!this.loadingSettings && !this.EnsureModuleInstalled(ServerModuleType.WSUS, "modules", null))
 			{
 				this.monitorWSUSCheckBox.Checked = false;
 				this.wsusSettingsLabel.Visible = false;
@@ -1005,8 +953,8 @@ public sealed partial class MonitorSettingsForm : Form
 		{
 			this.wsusSynchronizationCheckBox.Checked = false;
 		}
-		this.wsusSynchronizationCheckBox.Enabled = @checked;
-		this.wsusSettingsLabel.Visible = @checked;
+		this.wsusSynchronizationCheckBox.Enabled = isChecked;
+		this.wsusSettingsLabel.Visible = isChecked;
 		this.MarkChanged();
 	}
 
