@@ -36,14 +36,14 @@ internal sealed class EventHub
     public static void AddConfirmHandler(ConfirmHandler handler)
     {
         ConfirmHandler comparand;
-        ConfirmHandler val = _ResolveConflictHandler;
+        ConfirmHandler current = _ResolveConflictHandler;
         do
         {
-            comparand = val;
-            ConfirmHandler value = (ConfirmHandler)Delegate.Combine(comparand, handler);
-            val = Interlocked.CompareExchange(ref _ResolveConflictHandler, value, comparand);
+            comparand = current;
+            ConfirmHandler updated = (ConfirmHandler)Delegate.Combine(comparand, handler);
+            current = Interlocked.CompareExchange(ref _ResolveConflictHandler, updated, comparand);
         }
-        while (val != comparand);
+        while (current != comparand);
     }
 
     /// <summary>
@@ -54,48 +54,48 @@ internal sealed class EventHub
     public static void RemoveConfirmHandler(ConfirmHandler handler)
     {
         ConfirmHandler comparand;
-        ConfirmHandler val = _ResolveConflictHandler;
+        ConfirmHandler current = _ResolveConflictHandler;
         do
         {
-            comparand = val;
-            ConfirmHandler value = (ConfirmHandler)Delegate.Remove(comparand, handler);
-            val = Interlocked.CompareExchange(ref _ResolveConflictHandler, value, comparand);
+            comparand = current;
+            ConfirmHandler updated = (ConfirmHandler)Delegate.Remove(comparand, handler);
+            current = Interlocked.CompareExchange(ref _ResolveConflictHandler, updated, comparand);
         }
-        while (val != comparand);
+        while (current != comparand);
     }
 
-    public static bool Confirm(string sFileName, int iledId)
+    public static bool Confirm(string fileName, int fileId)
     {
         // Returns false when no handler is attached. With several handlers, only the last one's
         // result counts. The field is read once, as in RaiseState.
-        return _ResolveConflictHandler?.Invoke(sFileName, iledId) ?? false;
+        return _ResolveConflictHandler?.Invoke(fileName, fileId) ?? false;
     }
 
     public static void AddQueryHandler(QueryHandler handler)
     {
         QueryHandler comparand;
-        QueryHandler val = _ReportRemoteDesktopEventHandler;
+        QueryHandler current = _ReportRemoteDesktopEventHandler;
         do
         {
-            comparand = val;
-            QueryHandler value = (QueryHandler)Delegate.Combine(comparand, handler);
-            val = Interlocked.CompareExchange(ref _ReportRemoteDesktopEventHandler, value, comparand);
+            comparand = current;
+            QueryHandler updated = (QueryHandler)Delegate.Combine(comparand, handler);
+            current = Interlocked.CompareExchange(ref _ReportRemoteDesktopEventHandler, updated, comparand);
         }
-        while (val != comparand);
+        while (current != comparand);
 
     }
 
     public static void RemoveQueryHandler(QueryHandler handler)
     {
         QueryHandler comparand;
-        QueryHandler val = _ReportRemoteDesktopEventHandler;
+        QueryHandler current = _ReportRemoteDesktopEventHandler;
         do
         {
-            comparand = val;
-            QueryHandler value = (QueryHandler)Delegate.Remove(comparand, handler);
-            val = Interlocked.CompareExchange(ref _ReportRemoteDesktopEventHandler, value, comparand);
+            comparand = current;
+            QueryHandler updated = (QueryHandler)Delegate.Remove(comparand, handler);
+            current = Interlocked.CompareExchange(ref _ReportRemoteDesktopEventHandler, updated, comparand);
         }
-        while (val != comparand);
+        while (current != comparand);
     }
 
     public static bool Query(string message)
@@ -107,23 +107,23 @@ internal sealed class EventHub
 
     public static void AddStateHandler(StateHandler handler) {
         StateHandler comparand;
-        StateHandler val = _onPromptVisibilityChanged;
+        StateHandler current = _onPromptVisibilityChanged;
         do {
-            comparand = val;
-            StateHandler value = (StateHandler)Delegate.Combine(comparand, handler);
-            val = Interlocked.CompareExchange(ref _onPromptVisibilityChanged, value, comparand);
+            comparand = current;
+            StateHandler updated = (StateHandler)Delegate.Combine(comparand, handler);
+            current = Interlocked.CompareExchange(ref _onPromptVisibilityChanged, updated, comparand);
         }
-        while (val != comparand);
+        while (current != comparand);
     }
     public static void RemoveStateHandler(StateHandler handler) {
         StateHandler comparand;
-        StateHandler val = _onPromptVisibilityChanged;
+        StateHandler current = _onPromptVisibilityChanged;
         do {
-            comparand = val;
-            StateHandler value = (StateHandler)Delegate.Remove(comparand, handler);
-            val = Interlocked.CompareExchange(ref _onPromptVisibilityChanged, value, comparand);
+            comparand = current;
+            StateHandler updated = (StateHandler)Delegate.Remove(comparand, handler);
+            current = Interlocked.CompareExchange(ref _onPromptVisibilityChanged, updated, comparand);
         }
-        while (val != comparand);
+        while (current != comparand);
     }
 
     public static void RaiseState(bool isVisible) {
@@ -134,23 +134,23 @@ internal sealed class EventHub
 
     public static void AddActionHandler( ActionHandler handler) {
         ActionHandler comparand;
-        ActionHandler val = _onRebootPromptSelectedActionMessage;
+        ActionHandler current = _onRebootPromptSelectedActionMessage;
         do {
-            comparand = val;
-            ActionHandler value = (ActionHandler)Delegate.Combine(comparand, handler);
-            val = Interlocked.CompareExchange(ref _onRebootPromptSelectedActionMessage, value, comparand);
+            comparand = current;
+            ActionHandler updated = (ActionHandler)Delegate.Combine(comparand, handler);
+            current = Interlocked.CompareExchange(ref _onRebootPromptSelectedActionMessage, updated, comparand);
         }
-        while (val != comparand);
+        while (current != comparand);
     }
     public static void RemoveActionHandler( ActionHandler handler) {
         ActionHandler comparand;
-        ActionHandler val = _onRebootPromptSelectedActionMessage;
+        ActionHandler current = _onRebootPromptSelectedActionMessage;
         do {
-            comparand = val;
-            ActionHandler value = (ActionHandler)Delegate.Remove(comparand, handler);
-            val = Interlocked.CompareExchange(ref _onRebootPromptSelectedActionMessage, value, comparand);
+            comparand = current;
+            ActionHandler updated = (ActionHandler)Delegate.Remove(comparand, handler);
+            current = Interlocked.CompareExchange(ref _onRebootPromptSelectedActionMessage, updated, comparand);
         }
-        while (val != comparand);
+        while (current != comparand);
     }
 
     public static void RaiseAction( RebootPromptSelectedAction action ) {
@@ -162,8 +162,8 @@ internal sealed class EventHub
 
     #region Delegates
 
-    public delegate bool ConfirmHandler(string path, int fileid);
-    public delegate bool QueryHandler(string r);
+    public delegate bool ConfirmHandler(string path, int fileId);
+    public delegate bool QueryHandler(string message);
     public delegate void StateHandler(bool areVisible);
     public delegate void ActionHandler(RebootPromptSelectedAction promptResult);
     #endregion

@@ -91,7 +91,7 @@ public sealed partial class RebootPromptForm : Form
 
         // Rebuilds the snooze menu for the new time and starts the timer again. Options hidden
         // earlier come back only through this rebuild.
-        this.OnCountDownTick();
+        this.StartCountDown();
 
         this.SetLocked(false);
         m_btnRestartNow.Enabled = true;
@@ -101,13 +101,13 @@ public sealed partial class RebootPromptForm : Form
     #region Private Members
     private void OnPromptLoad(object sender, EventArgs eventArgs)
     {
-        this.OnCountDownTick();
+        this.StartCountDown();
     }
     /// <summary>
     /// Rebuilds the snooze menu from scratch and selects the shortest option. The timer is started
     /// at the end in every branch, even without a reboot time.
     /// </summary>
-    private void OnCountDownTick()
+    private void StartCountDown()
     {
         if(_rebootTime.HasValue)
         {
@@ -169,14 +169,12 @@ public sealed partial class RebootPromptForm : Form
 
         this.m_lblRestartCountdownLabel.Text = FormatTimeLeft(rebootTimeLeft);
 
-        DateTime todateTime = _rebootTime.Value;
-
         // Without a display start the range is measured from now, so the bar starts full.
-        TimeSpan fromDateTime = todateTime - (_dateDisplayStart ?? DateTime.UtcNow);
+        TimeSpan promptSpan = _rebootTime.Value - (_dateDisplayStart ?? DateTime.UtcNow);
 
         // Never below the time left, which the 15 minutes above or a later display start would
         // otherwise put out of the bar's range.
-        m_progressBar.Maximum = Math.Max(Convert.ToInt32(fromDateTime.TotalSeconds), Convert.ToInt32(rebootTimeLeft.TotalSeconds));
+        m_progressBar.Maximum = Math.Max(Convert.ToInt32(promptSpan.TotalSeconds), Convert.ToInt32(rebootTimeLeft.TotalSeconds));
         this.m_progressBar.Value = Convert.ToInt32(rebootTimeLeft.TotalSeconds);
     }
     /// <summary>
@@ -199,10 +197,10 @@ public sealed partial class RebootPromptForm : Form
 
         var remaining = _rebootTime.Value - DateTime.UtcNow;
 
-        // When the time is up, the prompt closes by itself through RestartNow.
+        // When the time is up, the prompt closes by itself.
         if (remaining.TotalMilliseconds <= 0)
         {
-            this.RestartNow();
+            this.CloseWhenTimeIsUp();
             return;
         }
 
@@ -212,7 +210,7 @@ public sealed partial class RebootPromptForm : Form
 
         this.m_lblRestartCountdownLabel.Text = FormatTimeLeft(remaining);
 
-        this.CalcRestartCountDown(remaining);
+        this.HideSnoozeOptionsLongerThan(remaining);
     }
 
     /// <summary>
@@ -223,7 +221,7 @@ public sealed partial class RebootPromptForm : Form
         return timeLeft.TotalHours >= 1 ? (int)timeLeft.TotalHours + timeLeft.ToString(@"\:mm\:ss") : timeLeft.ToString(@"mm\:ss");
     }
 
-    private void RestartNow()
+    private void CloseWhenTimeIsUp()
     {
         // Acting only while the timer runs makes this a one-shot. Stop below turns Enabled off.
         if (_countDown.Enabled)
@@ -280,7 +278,7 @@ public sealed partial class RebootPromptForm : Form
     /// Hides snooze options longer than the time left. Example: with 20 minutes left and options of
     /// 15 min, 30 min and 1 h, only 15 min stays, so the drop-down is hidden.
     /// </summary>
-    private void CalcRestartCountDown(TimeSpan timeLeft)
+    private void HideSnoozeOptionsLongerThan(TimeSpan timeLeft)
     {
         bool checkedItemRemoved = false;
 
@@ -382,7 +380,7 @@ public sealed partial class RebootPromptForm : Form
     #region Components
 
     private System.ComponentModel.IContainer components = null;
-    private PictureBox pictureBox1;
+    private PictureBox iconPictureBox;
     private ContextMenuStrip _contextMenu;
     private ProgressBar m_progressBar;
     private Button m_btnRestartNow;
@@ -412,8 +410,8 @@ public sealed partial class RebootPromptForm : Form
         this.m_progressBar = new System.Windows.Forms.ProgressBar();
         this.m_btnSnooze = new ELLEDEX.Monitor.Controls.SplitButton();
         this._contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-        this.pictureBox1 = new System.Windows.Forms.PictureBox();
-        ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+        this.iconPictureBox = new System.Windows.Forms.PictureBox();
+        ((System.ComponentModel.ISupportInitialize)(this.iconPictureBox)).BeginInit();
         this.SuspendLayout();
         // 
         // m_btnRestartNow
@@ -501,22 +499,22 @@ public sealed partial class RebootPromptForm : Form
         this._contextMenu.Name = "_menu";
         this._contextMenu.Size = new System.Drawing.Size(61, 4);
         // 
-        // pictureBox1
+        // iconPictureBox
         // 
-        this.pictureBox1.Image = ((System.Drawing.Image)(Icons.GetPromptIcon()));
-        this.pictureBox1.Location = new System.Drawing.Point(16, 16);
-        this.pictureBox1.Name = "pictureBox1";
-        this.pictureBox1.Size = new System.Drawing.Size(24, 24);
-        this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-        this.pictureBox1.TabIndex = 21;
-        this.pictureBox1.TabStop = false;
+        this.iconPictureBox.Image = ((System.Drawing.Image)(Icons.GetPromptIcon()));
+        this.iconPictureBox.Location = new System.Drawing.Point(16, 16);
+        this.iconPictureBox.Name = "iconPictureBox";
+        this.iconPictureBox.Size = new System.Drawing.Size(24, 24);
+        this.iconPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+        this.iconPictureBox.TabIndex = 21;
+        this.iconPictureBox.TabStop = false;
         // 
         // RebootPromptForm
         // 
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
         this.ClientSize = new System.Drawing.Size(434, 186);
         this.ControlBox = false;
-        this.Controls.Add(this.pictureBox1);
+        this.Controls.Add(this.iconPictureBox);
         this.Controls.Add(this.m_btnSnooze);
         this.Controls.Add(this.m_progressBar);
         this.Controls.Add(this.m_btnRestartNow);
@@ -533,7 +531,7 @@ public sealed partial class RebootPromptForm : Form
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = "Restart Prompt [XXWW]";
-        ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.iconPictureBox)).EndInit();
         this.ResumeLayout(false);
 
     }
