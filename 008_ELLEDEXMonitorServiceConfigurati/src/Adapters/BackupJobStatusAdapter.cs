@@ -10,8 +10,7 @@ namespace ELLEDEX.Monitor.Service.Configuration.Management.StorageCraft.Adapters
         /// </summary>
         public BackupJobStatus Convert(int source)
         {
-            int val = source;
-            switch (val)
+            switch (source)
             {
                 case 6:
                     return BackupJobStatus.Aborted;

@@ -10,8 +10,7 @@ namespace ELLEDEX.Monitor.Service.Configuration.Management.StorageCraft.Adapters
         /// </summary>
         public BackupRetentionPolicyType Convert(int source)
         {
-            int val = source;
-            switch (val)
+            switch (source)
             {
                 case 1:
                     return BackupRetentionPolicyType.DeleteOldIncremetalImagesRetainBaseImages;
